@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using ESRI.ArcGIS.Geodatabase;
@@ -150,10 +151,8 @@ namespace ArcFuels
                 return null;
             }
             IGeoDataset pFeatDataset = (IGeoDataset)fc;
-            Type factoryType = Type.GetTypeFromProgID
-                                ("esriDataSourcesRaster.RasterWorkspaceFactory");
             IWorkspaceFactory workspaceFactory =
-                    (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                    (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesRaster.RasterWorkspaceFactory");
             IWorkspace outputWorkspace = workspaceFactory.OpenFromFile(
                                             sFolder, 0);
             //Convert the feature layer to a raster:
@@ -258,9 +257,7 @@ namespace ArcFuels
         {
             try
             {
-                Type factoryType = Type.GetTypeFromProgID(
-                    "esriDataSourcesRaster.RasterWorkspaceFactory");
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesRaster.RasterWorkspaceFactory");
                 return workspaceFactory.OpenFromFile(PathName, 0) as IRasterWorkspace2;
             }
             catch (Exception e)
@@ -323,9 +320,7 @@ namespace ArcFuels
         {
             try
             {
-                Type factoryType = Type.GetTypeFromProgID(
-                    "esriDataSourcesGDB.FileGDBWorkspaceFactory");
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 return (IRasterWorkspaceEx)workspaceFactory.OpenFromFile(gdbPath, 0);
             }
             catch (Exception e)

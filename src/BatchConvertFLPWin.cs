@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.IO;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -320,8 +321,7 @@ namespace ArcFuels
       {
         string folderPath = Utils.GetFolderFromPath(txtTargetFolder.Text);
         string gdbName = Utils.GetFileFromPath(txtTargetFolder.Text);
-        Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-        IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+        IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
         workspaceFactory.Create(folderPath, gdbName, null, 0);
       }
     }

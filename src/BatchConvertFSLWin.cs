@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -226,8 +227,7 @@ namespace ArcFuels
             // Creates the factory by ProgID so that no compile-time reference to the data source
             // class is needed. Create takes the parent folder and the .gdb name as separate
             // arguments.
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
             workspaceFactory.Create(gdb, sub, null, 0);      
         }
 

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -197,8 +198,7 @@ namespace ArcFuels
 				string name = Utils.GetFileFromPath(txtTargetFolder.Text);
 				// The factory is created from its ProgID. Create takes the parent folder and the
 				// geodatabase name separately.
-				Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-				IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+				IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
 				workspaceFactory.Create(folder, name, null, 0);
 			}
 		}

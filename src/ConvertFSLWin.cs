@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -262,8 +263,7 @@ namespace ArcFuels
 				// for the factory's Create call.
 				string folder = Utils.GetFolderFromPath(txtTargetFolder.Text);
 				string file = Utils.GetFileFromPath(txtTargetFolder.Text);
-				System.Type factoryType = System.Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");				
-				IWorkspaceFactory workspaceFactory = (IWorkspaceFactory) Activator.CreateInstance(factoryType);
+				IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
 				workspaceFactory.Create(folder, file, null, 0);
 			}
 		}

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Windows.Forms;
 
 using ESRI.ArcGIS.ArcMapUI;
@@ -140,8 +141,7 @@ namespace ArcFuels
             try
             {
                 //Setup the Access Work space
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.AccessWorkspaceFactory");
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.AccessWorkspaceFactory");
                 IFeatureWorkspace workspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(FVSOptions.JoinDB, 0);
 
                 // Open the table

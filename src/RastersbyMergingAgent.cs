@@ -58,7 +58,7 @@ namespace ArcFuels
             else
                 mSourceRow = new MergeDataRow(mSourceList, mFactor);
 
-            return mSourceRow.SetupRow();
+            return ((MergeDataRow)mSourceRow).SetupRow();
         }
     }
 }

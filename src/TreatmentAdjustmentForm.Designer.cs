@@ -1465,6 +1465,7 @@ namespace ArcFuels {
         private System.Windows.Forms.TextBox txtLowFM;
         private System.Windows.Forms.RadioButton optAllFM;
         private System.Windows.Forms.ComboBox cboFMAdj;
+        private System.Windows.Forms.ComboBox cboFMAdjFld;
         private System.Windows.Forms.Panel pnlCC;
         private System.Windows.Forms.Panel pnlRelativeCC;
         private System.Windows.Forms.Label lblValue1CC;

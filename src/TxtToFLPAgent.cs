@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Carto;
@@ -33,8 +34,7 @@ namespace ArcFuels
             try
             {
                 // Create the XY source
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.TextFileWorkspaceFactory");
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.TextFileWorkspaceFactory");
                 IFeatureWorkspace sourceWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(mSourceFolder, 0);
                 ITable sourceTable = sourceWorkspace.OpenTable(sFilename);
                 IDataset sourceDataset = (IDataset)sourceTable;
@@ -64,8 +64,7 @@ namespace ArcFuels
                 if (shpFilename == "") shpFilename = sFilename.Substring(0, sFilename.Length - 4);
                 ExportFeatureClassToShapefile(sourceFeatClass, mTargetFolder, shpFilename);
 
-                factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.ShapefileWorkspaceFactory");
-                workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.ShapefileWorkspaceFactory");
                 IFeatureWorkspace shpWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(mTargetFolder, 0);
                 IFeatureClass shpFC = shpWorkspace.OpenFeatureClass(shpFilename);
                 string sCFL;
@@ -125,9 +124,8 @@ namespace ArcFuels
             IDataset fcDataset = (IDataset)fc;
 
             // Specify the geodatabase on disk through a workspace factory.
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
             IWorkspaceFactory workspaceFactory =
-                (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
             IWorkspace workspace = workspaceFactory.OpenFromFile(sFolder, 0);
 
             if (fcDataset.CanCopy())

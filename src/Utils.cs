@@ -46,9 +46,8 @@ namespace ArcFuels
             IGeoDataset inDataset = (IGeoDataset)featureLayer.FeatureClass;
 
             // Get type of factory
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesRaster.RasterWorkspaceFactory");
             // Create factory
-            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesRaster.RasterWorkspaceFactory");
             // Create workspace
             IWorkspace outWorkspace = workspaceFactory.OpenFromFile(sFolder, 0);
 
@@ -148,9 +147,8 @@ namespace ArcFuels
             {
                 // Get input file
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.TextFileWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.TextFileWorkspaceFactory");
                 // Create feature workspace
                 IFeatureWorkspace inWorkspace = (IFeatureWorkspace)workspaceFactory.OpenFromFile(inFolder, 0);
                 // Get table query
@@ -263,9 +261,8 @@ namespace ArcFuels
             try
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesRaster.RasterWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesRaster.RasterWorkspaceFactory");
                 // Create workspace 
                 IWorkspace outWorkspace = workspaceFactory.OpenFromFile(sFolder, 0);
 
@@ -582,8 +579,7 @@ namespace ArcFuels
 
         private static IRasterDataset OpenGDBRasterDataset(string sName, string gdbPath)
         {
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-            IWorkspaceFactory wsf = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+            IWorkspaceFactory wsf = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
             IRasterWorkspaceEx ws = (IRasterWorkspaceEx)wsf.OpenFromFile(gdbPath, 0);
             return ws.OpenRasterDataset(sName);
         }
@@ -593,8 +589,7 @@ namespace ArcFuels
             IMxDocument pMxDoc = ArcMap.Document;
 
             // Open the shapefile
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.ShapefileWorkspaceFactory");
-            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+            IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.ShapefileWorkspaceFactory");
             IWorkspace pFWorkspace = workspaceFactory.OpenFromFile(sFolder, 0);
             IFeatureWorkspace pFeatureWS = pFWorkspace as IFeatureWorkspace;
             IFeatureClass fc = pFeatureWS.OpenFeatureClass(sFilename);
@@ -622,8 +617,7 @@ namespace ArcFuels
         internal static IFeatureLayer CreateFeatureLayerFromGDB(string sName, string sFolder, string sGroup)
         {
             // Get the gdb dataset
-            Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-            IWorkspaceFactory wsf = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+            IWorkspaceFactory wsf = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
             IFeatureWorkspace ws = (IFeatureWorkspace)wsf.OpenFromFile(sFolder, 0);
             IFeatureClass fc = ws.OpenFeatureClass(sName);
 
@@ -1595,9 +1589,8 @@ namespace ArcFuels
             if (System.IO.Directory.Exists(gdbPath))
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 if (workspaceFactory.IsWorkspace(gdbPath))
                 {
                     // Only top-level .lock files count. Any lock file makes the geodatabase
@@ -1621,9 +1614,8 @@ namespace ArcFuels
             try
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesRaster.RasterWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesRaster.RasterWorkspaceFactory");
 
                 // A raster open returns null both when the folder is not a raster workspace and
                 // when any exception occurs. Callers cannot tell these cases apart.
@@ -1647,9 +1639,8 @@ namespace ArcFuels
             try
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.ShapefileWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.ShapefileWorkspaceFactory");
 
                 if (workspaceFactory.IsWorkspace(sPath))
                 {
@@ -1672,9 +1663,8 @@ namespace ArcFuels
             try
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesFile.ShapefileWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesFile.ShapefileWorkspaceFactory");
                 
                 if (workspaceFactory.IsWorkspace(sPath))
                 {
@@ -1781,9 +1771,8 @@ namespace ArcFuels
             if (GeodatabaseConflictMsg(gdbPath) == "")
             {
                 // Get type of factory
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 // Create factory
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 // create workspace
                 IWorkspace pWkspace = workspaceFactory.OpenFromFile(gdbPath, 0);
 

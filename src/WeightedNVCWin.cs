@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using ESRI.ArcGIS.Geometry;
@@ -189,8 +190,7 @@ namespace ArcFuels
 
                 // The file geodatabase factory is created through its ProgID by COM activation, so
                 // the ArcObjects runtime must be registered on the machine.
-                Type factoryType = Type.GetTypeFromProgID("esriDataSourcesGDB.FileGDBWorkspaceFactory");
-                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Activator.CreateInstance(factoryType);
+                IWorkspaceFactory workspaceFactory = (IWorkspaceFactory)Interaction.CreateObject("esriDataSourcesGDB.FileGDBWorkspaceFactory");
                 workspaceFactory.Create(gdbFolder, gdbName, null, 0);
             }
         }

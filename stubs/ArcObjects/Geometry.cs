@@ -1,0 +1,59 @@
+// Stand-in for the ESRI.ArcGIS.Geometry part of ESRI ArcObjects, written for this add-in.
+using System;
+
+namespace ESRI.ArcGIS.Geometry
+{
+    public enum esriGeometryType { esriGeometryNull, esriGeometryPoint, esriGeometryMultipoint, esriGeometryPolyline, esriGeometryPolygon, esriGeometryEnvelope, esriGeometryAny }
+
+    public interface IGeometry { }
+    public interface IGeographicCoordinateSystem { }
+    public interface IProjectedCoordinateSystem { }
+
+    public interface IPoint : IGeometry
+    {
+        void Project(ISpatialReference newReferenceSystem);
+        void PutCoords(double X, double Y);
+        double X { get; }
+        double Y { get; set; }
+    }
+
+    public interface IEnvelope
+    {
+        IPoint LowerLeft { get; }
+        IPoint LowerRight { get; }
+        IPoint UpperLeft { get; }
+        double Width { get; }
+    }
+
+    public interface ISpatialReference
+    {
+        string Name { get; }
+        void SetFalseOriginAndUnits(double falseX, double falseY, double xyUnits);
+    }
+
+    public interface ISpatialReferenceFactory
+    {
+        IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType);
+    }
+
+    public class PointClass : IPoint
+    {
+        public double X { get; set; }
+        public double Y { get; set; }
+        public void PutCoords(double X, double Y) { this.X = X; this.Y = Y; }
+        public void Project(ISpatialReference newReferenceSystem) { throw new NotImplementedException(); }
+    }
+
+    public class UnknownCoordinateSystem : ISpatialReference
+    {
+        public string Name { get { return "Unknown"; } }
+        public void SetFalseOriginAndUnits(double falseX, double falseY, double xyUnits) { }
+    }
+
+    public class UnknownCoordinateSystemClass : UnknownCoordinateSystem { }
+
+    public class SpatialReferenceEnvironmentClass : ISpatialReferenceFactory
+    {
+        public IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType) { throw new NotImplementedException(); }
+    }
+}

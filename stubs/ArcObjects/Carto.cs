@@ -98,9 +98,10 @@ namespace ESRI.ArcGIS.Carto
 
     public class GroupLayer : IGroupLayer, ILayer
     {
+        public readonly List<ILayer> Layers = new List<ILayer>();
         public string Name { get; set; }
-        public bool Valid { get { throw new NotImplementedException(); } }
-        public void Add(ILayer Layer) { throw new NotImplementedException(); }
+        public bool Valid { get { return true; } }
+        public void Add(ILayer Layer) { Layers.Insert(0, Layer); }
     }
 
     public class GroupLayerClass : GroupLayer { }

@@ -89,10 +89,7 @@ namespace ArcFuels {
                 // DoEvents lets the progress meter repaint and register Cancel between updates.
                 for (int i = 0; i <= nSelected - 1; i++) {
                     server.SelectStand(i);
-                    string sql = "UPDATE " + AFProject.StandTable + " SET " +
-                        FVSOptions.AssignRxField + " = '" + SqlQuote(FVSOptions.AssignKcpFile) + "' WHERE " +
-                        AFProject.StandIDField + " = '" + SqlQuote(server.SelectedStandID) + "'";
-                    if (dataRx.ExecuteSQL(sql)) nAssigned++;
+                    if (dataRx.ExecuteSQL(AssignRxSQL(server.SelectedStandID))) nAssigned++;
                     Application.DoEvents();
                     if (progress.bCancel) break;
                     progress.Message = "Assigned " + nAssigned;
@@ -102,6 +99,15 @@ namespace ArcFuels {
                 MessageBox.Show("Total prescriptions assigned: " + nAssigned +
                       " out of " + nSelected + " selected");
             }
+        }
+
+        /// <summary>
+        /// Sets the stand table's prescription field to the chosen KCP file for one stand.
+        /// </summary>
+        internal static string AssignRxSQL(string standID) {
+            return "UPDATE " + AFProject.StandTable + " SET " +
+                FVSOptions.AssignRxField + " = '" + SqlQuote(FVSOptions.AssignKcpFile) + "' WHERE " +
+                AFProject.StandIDField + " = '" + SqlQuote(standID) + "'";
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 // Stand-in for the ESRI.ArcGIS.Carto part of ESRI ArcObjects, written for this add-in.
 using System;
 using System.Collections.Generic;
+using ESRI.ArcGIS.DataSourcesRaster;
 using ESRI.ArcGIS.Display;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Geodatabase;
@@ -122,11 +123,12 @@ namespace ESRI.ArcGIS.Carto
 
     public class RasterLayerClass : IRasterLayer
     {
+        public RasterDataset Dataset;
         public string Name { get; set; }
-        public bool Valid { get { throw new NotImplementedException(); } }
-        public void CreateFromDataset(IRasterDataset rasterDataset) { throw new NotImplementedException(); }
-        public void CreateFromFilePath(string sFilePath) { throw new NotImplementedException(); }
-        public IRaster Raster { get { throw new NotImplementedException(); } }
+        public bool Valid { get { return Dataset != null; } }
+        public void CreateFromDataset(IRasterDataset rasterDataset) { Dataset = (RasterDataset)rasterDataset; Name = Dataset.Name; }
+        public void CreateFromFilePath(string sFilePath) { CreateFromDataset(RasterDataset.Open(sFilePath)); }
+        public IRaster Raster { get { return Dataset == null ? null : Dataset.CreateDefaultRaster(); } }
         public IRasterRenderer Renderer { get; set; }
     }
 

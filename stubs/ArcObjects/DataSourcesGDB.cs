@@ -1,6 +1,8 @@
 // Stand-in for the ESRI.ArcGIS.DataSourcesGDB part of ESRI ArcObjects, written for this add-in.
 using System;
+using System.IO;
 using System.Runtime.InteropServices;
+using ESRI.ArcGIS.DataSourcesRaster;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Geodatabase;
 
@@ -9,9 +11,15 @@ namespace ESRI.ArcGIS.DataSourcesGDB
     [ComVisible(true), ProgId("esriDataSourcesGDB.FileGDBWorkspaceFactory")]
     public class FileGDBWorkspaceFactory : IWorkspaceFactory
     {
-        public IWorkspaceName Create(string parentDirectory, string Name, IPropertySet ConnectionProperties, int hWnd) { throw new NotImplementedException(); }
-        public bool IsWorkspace(string fileName) { throw new NotImplementedException(); }
-        public IWorkspace OpenFromFile(string fileName, int hWnd) { throw new NotImplementedException(); }
+        // a file geodatabase is a .gdb folder of GRID folders (and, for features, shapefiles)
+        public IWorkspaceName Create(string parentDirectory, string Name, IPropertySet ConnectionProperties, int hWnd)
+        {
+            string path = Path.Combine(AsciiGrid.Native(parentDirectory), Name);
+            Directory.CreateDirectory(path);
+            return new WorkspaceNameClass { PathName = path, WorkspaceFactoryProgID = "esriDataSourcesGDB.FileGDBWorkspaceFactory" };
+        }
+        public bool IsWorkspace(string fileName) { string p = AsciiGrid.Native(fileName); return p.EndsWith(".gdb", StringComparison.OrdinalIgnoreCase) && Directory.Exists(p); }
+        public IWorkspace OpenFromFile(string fileName, int hWnd) { return new FolderWorkspace(fileName); }
     }
 
     [ComVisible(true), ProgId("esriDataSourcesGDB.AccessWorkspaceFactory")]

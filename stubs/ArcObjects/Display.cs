@@ -40,8 +40,22 @@ namespace ESRI.ArcGIS.Display
         public IColor FromColor { get; set; }
         public IColor ToColor { get; set; }
         public int Size { get; set; }
-        public void CreateRamp(out bool ok) { throw new NotImplementedException(); }
-        public IColor get_Color(int Index) { throw new NotImplementedException(); }
+        public RgbColor[] Colors = new RgbColor[0];
+
+        /// <summary>Size colours from FromColor to ToColor, evenly in RGB.</summary>
+        public void CreateRamp(out bool ok)
+        {
+            RgbColor a = FromColor as RgbColor, b = ToColor as RgbColor;
+            ok = a != null && b != null && Size > 0;
+            Colors = new RgbColor[ok ? Size : 0];
+            for (int i = 0; i < Colors.Length; i++)
+            {
+                double t = Size == 1 ? 0 : (double)i / (Size - 1);
+                Colors[i] = new RgbColor { Red = Mix(a.Red, b.Red, t), Green = Mix(a.Green, b.Green, t), Blue = Mix(a.Blue, b.Blue, t) };
+            }
+        }
+        private static int Mix(int a, int b, double t) { return (int)Math.Round(a + (b - a) * t); }
+        public IColor get_Color(int Index) { return Index < Colors.Length ? Colors[Index] : null; }
     }
 
     public class RgbColor : IRgbColor

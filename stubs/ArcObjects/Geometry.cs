@@ -40,8 +40,9 @@ namespace ESRI.ArcGIS.Geometry
     {
         public double X { get; set; }
         public double Y { get; set; }
+        public ISpatialReference SpatialReference { get; set; }
         public void PutCoords(double X, double Y) { this.X = X; this.Y = Y; }
-        public void Project(ISpatialReference newReferenceSystem) { throw new NotImplementedException(); }
+        public void Project(ISpatialReference newReferenceSystem) { CoordinateSystemClass.Project(this, newReferenceSystem); }
     }
 
     public class UnknownCoordinateSystem : ISpatialReference
@@ -54,6 +55,13 @@ namespace ESRI.ArcGIS.Geometry
 
     public class SpatialReferenceEnvironmentClass : ISpatialReferenceFactory
     {
-        public IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType) { throw new NotImplementedException(); }
+        // NAD83, the one coordinate system the add-in asks for by its factory code
+        const string NAD83 = "GEOGCS[\"GCS_North_American_1983\",DATUM[\"D_North_American_1983\",SPHEROID[\"GRS_1980\",6378137.0,298.257222101]],PRIMEM[\"Greenwich\",0.0],UNIT[\"Degree\",0.0174532925199433]]";
+
+        public IGeographicCoordinateSystem CreateGeographicCoordinateSystem(int gcsType)
+        {
+            if (gcsType != 4269) throw new ArgumentException("Unsupported geographic coordinate system " + gcsType);
+            return (IGeographicCoordinateSystem)CoordinateSystemClass.FromWkt(NAD83);
+        }
     }
 }

@@ -20,17 +20,28 @@ namespace ArcFuels.Tests
         {
             List<string> seen = new List<string>();
             Queue<Action<Form>> queue = new Queue<Action<Form>>(answers);
-            HashSet<Form> handled = new HashSet<Form>();
+            Dictionary<Form, int> handled = new Dictionary<Form, int>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!f.Modal || !f.Visible || handled.Contains(f)) continue;
-                    handled.Add(f);
+                    if (!f.Modal || !f.Visible) continue;
+                    if (handled.ContainsKey(f))
+                    {
+                        // an answer that left its window open: close it after a second, so no test hangs
+                        if (++handled[f] == 20) { seen.Add("left open: " + f.Text); f.Close(); }
+                        continue;
+                    }
+                    handled[f] = 0;
                     FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                     if (text != null) { seen.Add((string)text.GetValue(f)); Click(f, "OK", "Yes"); }
-                    else if (queue.Count > 0) queue.Dequeue()(f);
+                    else if (queue.Count > 0)
+                    {
+                        // answered after this tick, so a window the answer opens is answered too
+                        Action<Form> answer = queue.Dequeue();
+                        f.BeginInvoke((Action)(() => answer(f)));
+                    }
                     else { seen.Add(f.Text); f.Close(); }
                 }
             };

@@ -1,5 +1,6 @@
 // Stand-in for Excel's interop assembly (Microsoft.Office.Interop.Excel), written for this add-in:
-// only the types and members the add-in uses.
+// only the types and members the add-in uses. The interfaces are here; Workbooks.cs implements them
+// over NPOI workbooks held in memory and read and written as real .xls/.xlsx files.
 using System;
 using System.Collections;
 using System.Runtime.CompilerServices;
@@ -15,7 +16,9 @@ namespace Microsoft.Office.Interop.Excel
 
     public class ApplicationClass : Application
     {
-        public virtual Workbooks Workbooks { get { throw new NotImplementedException(); } }
+        private readonly WorkbooksImpl mWorkbooks = new WorkbooksImpl();
+        public virtual Workbooks Workbooks { get { return mWorkbooks; } }
+        // Quitting drops the open workbooks unsaved, as Excel does once its prompts are off.
         public virtual void Quit() { }
     }
 

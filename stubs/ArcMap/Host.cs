@@ -79,6 +79,9 @@ namespace ArcMapHost
                 }
                 else ((IRasterLayer)layer).CreateFromFilePath(path);
                 layer.Name = name;
+                // as ArcMap does, the map takes the coordinate system of the first layer that has one
+                ISpatialReference sr = layer is IGeoDataset ? ((IGeoDataset)layer).SpatialReference : ((RasterLayerClass)layer).Dataset.SpatialReference;
+                if (!(Document.Map.SpatialReference is CoordinateSystemClass)) Document.Map.SpatialReference = sr;
             }
             catch (NotImplementedException)
             {

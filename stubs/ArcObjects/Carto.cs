@@ -107,21 +107,60 @@ namespace ESRI.ArcGIS.Carto
 
     public class GroupLayerClass : GroupLayer { }
 
+    /// <summary>A feature layer over its feature class (no join drawn: the display class is the class itself).</summary>
     public class FeatureLayerClass : IFeatureLayer, IGeoFeatureLayer, IGeoDataset, IDisplayRelationshipClass, IFeatureSelection, IIdentify, ITable
     {
+        private SelectionSetClass mSelection;
         public string Name { get; set; }
-        public bool Valid { get { throw new NotImplementedException(); } }
+        public bool Valid { get { return FeatureClass != null; } }
         public IFeatureClass FeatureClass { get; set; }
-        public IFeatureClass DisplayFeatureClass { get { throw new NotImplementedException(); } }
-        public ISpatialReference SpatialReference { get { throw new NotImplementedException(); } }
-        public void DisplayRelationshipClass(IRelationshipClass relClass, esriJoinType JoinType) { throw new NotImplementedException(); }
-        public IRelationshipClass RelationshipClass { get { throw new NotImplementedException(); } }
-        public ISelectionSet SelectionSet { get { throw new NotImplementedException(); } }
-        public IArray Identify(IGeometry geom) { throw new NotImplementedException(); }
-        public void AddField(IField Field) { throw new NotImplementedException(); }
+        public IFeatureClass DisplayFeatureClass { get { return FeatureClass; } }
+        public ISpatialReference SpatialReference { get { return ((IGeoDataset)FeatureClass).SpatialReference; } }
+        // the join the layer was given (null: none); memory relationship classes come with the [jet] issue
+        public void DisplayRelationshipClass(IRelationshipClass relClass, esriJoinType JoinType) { RelationshipClass = relClass; }
+        public IRelationshipClass RelationshipClass { get; private set; }
+
+        /// <summary>The layer's selection: empty until a caller adds OIDs to it.</summary>
+        public ISelectionSet SelectionSet
+        {
+            get
+            {
+                if (mSelection == null || mSelection.Class != FeatureClass) mSelection = new SelectionSetClass((FeatureClass)FeatureClass);
+                return mSelection;
+            }
+        }
+
+        /// <summary>The features whose shape covers the point, or null when there is none.</summary>
+        public IArray Identify(IGeometry geom)
+        {
+            IPoint p = (IPoint)geom;
+            NetTopologySuite.Geometries.Point at = new NetTopologySuite.Geometries.Point(p.X, p.Y);
+            ArrayClass found = new ArrayClass();
+            foreach (Feature f in ((FeatureClass)FeatureClass).Rows)
+                if (f.Geometry != null && f.Geometry.Covers(at)) found.Add(new FeatureIdentifyObject(f.Copy()));
+            return found.Count == 0 ? null : found;
+        }
+
+        public void AddField(IField Field) { ((ITable)FeatureClass).AddField(Field); }
     }
 
-    public class RasterLayerClass : IRasterLayer
+    /// <summary>What Identify found: the feature as its row; flashing shows nothing here.</summary>
+    public class FeatureIdentifyObject : IFeatureIdentifyObj, IIdentifyObj, IRowIdentifyObject
+    {
+        public FeatureIdentifyObject(IFeature feature) { Row = (IRow)feature; }
+        public IRow Row { get; private set; }
+        public void Flash(IScreenDisplay pDisplay) { }
+    }
+
+    /// <summary>What Identify found on a raster: the cell's value; flashing shows nothing here.</summary>
+    public class RasterIdentifyObject : IIdentifyObj
+    {
+        public readonly double Value;
+        public RasterIdentifyObject(double value) { Value = value; }
+        public void Flash(IScreenDisplay pDisplay) { }
+    }
+
+    public class RasterLayerClass : IRasterLayer, IIdentify
     {
         public RasterDataset Dataset;
         public string Name { get; set; }
@@ -130,6 +169,18 @@ namespace ESRI.ArcGIS.Carto
         public void CreateFromFilePath(string sFilePath) { CreateFromDataset(RasterDataset.Open(sFilePath)); }
         public IRaster Raster { get { return Dataset == null ? null : Dataset.CreateDefaultRaster(); } }
         public IRasterRenderer Renderer { get; set; }
+
+        /// <summary>The value of the cell under the point, or null off the raster or on NoData.</summary>
+        public IArray Identify(IGeometry geom)
+        {
+            IPoint p = (IPoint)geom;
+            AsciiGrid g = Dataset.Grid;
+            double v = g.At((int)Math.Floor((p.X - g.XLL) / g.CellSize), (int)Math.Floor((g.YLL + g.Rows * g.CellSize - p.Y) / g.CellSize));
+            if (double.IsNaN(v)) return null;
+            ArrayClass found = new ArrayClass();
+            found.Add(new RasterIdentifyObject(v));
+            return found;
+        }
     }
 
     public class RasterClassifyColorRampRenderer : IRasterClassifyColorRampRenderer, IRasterRenderer
@@ -159,6 +210,14 @@ namespace ESRI.ArcGIS.Carto
         public ITable SourceTable { get; set; }
         public bool LeftOuterJoin { get; set; }
         public bool IsAverage { get; set; }
-        public IFeatureClass JoinAggregate(IName outputName, double maxMapDist) { throw new NotImplementedException(); }
+
+        /// <summary>Writes the source features with the averages of the join features near each (Overlay.JoinAverage) as the named shapefile.</summary>
+        public IFeatureClass JoinAggregate(IName outputName, double maxMapDist)
+        {
+            if (!IsAverage) throw new NotSupportedException("The stand-in joins with averages only");
+            FeatureClassNameClass to = (FeatureClassNameClass)outputName;
+            FeatureClass joined = Overlay.JoinAverage((FeatureClass)SourceTable, (FeatureClass)JoinTable, maxMapDist, LeftOuterJoin, to.Name);
+            return ShapefileClass.Write(joined, ((WorkspaceNameClass)to.WorkspaceName).PathName, to.Name);
+        }
     }
 }

@@ -69,8 +69,9 @@ namespace ESRI.ArcGIS.DataSourcesRaster
 
         public IRaster CreateDefaultRaster() { return new Raster(this); }
         public IRaster CreateFullRaster() { return new Raster(this); }
-        public bool CanCopy() { throw new NotImplementedException(); }
-        public IDataset Copy(string copyName, IWorkspace copyWorkspace) { throw new NotImplementedException(); }
+        public bool CanCopy() { return true; }
+        /// <summary>Copies the raster as the GRID copyName into the folder workspace (a folder or a .gdb).</summary>
+        public IDataset Copy(string copyName, IWorkspace copyWorkspace) { return ((FolderWorkspace)copyWorkspace).Add(copyName, AsciiGrid.Read(Grid.AscPath, Grid.PrjPath)); }
         public IName FullName { get { throw new NotImplementedException(); } }
 
         /// <summary>A GRID goes with its folder; an .asc raster with its .prj.</summary>

@@ -20,7 +20,11 @@ namespace ESRI.ArcGIS.GeoAnalyst
 
     public class RasterConversionOp : IConversionOp, IRasterAnalysisEnvironment, IRasterImportOp2
     {
-        public IGeoDataset ToRasterDataset(IGeoDataset geoDataset, string rasterFormat, IWorkspace outWorkspace, string outName) { throw new NotImplementedException(); }
+        /// <summary>Makes the GRID outName of the features' OIDs at the environment's cell size (Overlay.Rasterize).</summary>
+        public IGeoDataset ToRasterDataset(IGeoDataset geoDataset, string rasterFormat, IWorkspace outWorkspace, string outName)
+        {
+            return ((FolderWorkspace)outWorkspace).Add(outName, Overlay.Rasterize((FeatureClass)geoDataset, CellSize));
+        }
         // the cell size the conversion works at, as set on the op's environment
         public double CellSize;
         public void SetCellSize(esriRasterEnvSettingEnum envType, ref object cellSizeProvider) { CellSize = Convert.ToDouble(cellSizeProvider); }

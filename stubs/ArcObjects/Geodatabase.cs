@@ -1,5 +1,7 @@
 // Stand-in for the ESRI.ArcGIS.Geodatabase part of ESRI ArcObjects, written for this add-in.
 using System;
+using System.Globalization;
+using System.Linq;
 using ESRI.ArcGIS.esriSystem;
 using ESRI.ArcGIS.Geometry;
 
@@ -210,14 +212,17 @@ namespace ESRI.ArcGIS.Geodatabase
         public esriGeometryType ShapeType { get; set; }
         public string Name { get; set; }
         public IWorkspaceName WorkspaceName { get; set; }
-        public object Open() { throw new NotImplementedException(); }
+        // the class an in-memory feature class names (an XY event source); else it opens from its workspace
+        public FeatureClass Target;
+        public object Open() { return Target ?? ((IFeatureWorkspace)((IName)WorkspaceName).Open()).OpenFeatureClass(Name); }
     }
 
+    /// <summary>Names a folder workspace: a raster, shapefile or text folder, or a .gdb folder.</summary>
     public class WorkspaceNameClass : IWorkspaceName, IName
     {
         public string PathName { get; set; }
         public string WorkspaceFactoryProgID { get; set; }
-        public object Open() { throw new NotImplementedException(); }
+        public object Open() { return new DataSourcesRaster.FolderWorkspace(PathName); }
     }
 
     public class MemoryRelationshipClassFactoryClass : IMemoryRelationshipClassFactory
@@ -243,6 +248,24 @@ namespace ESRI.ArcGIS.Geodatabase
         public IXYEventProperties EventProperties { get; set; }
         public IName EventTableName { get; set; }
         public ISpatialReference SpatialReference { get; set; }
-        public object Open() { throw new NotImplementedException(); }
+
+        /// <summary>Point features at the X and Y columns of the event table; rows whose X or Y is no number are left out.</summary>
+        public object Open()
+        {
+            TextTableClass table = (TextTableClass)EventTableName.Open();
+            XYEvent2FieldsPropertiesClass props = (XYEvent2FieldsPropertiesClass)EventProperties;
+            int x = table.FindField(props.XFieldName), y = table.FindField(props.YFieldName);
+            if (x < 0 || y < 0) throw new ArgumentException("No X or Y column " + props.XFieldName + ", " + props.YFieldName + " in " + table.Name);
+            XYEventSourceClass fc = new XYEventSourceClass(table.Name + " Events", SpatialReference);
+            fc.FieldList.AddRange(table.Columns.Select(c => new FieldClass { Name = c.Name, Type = c.Type }));
+            foreach (object[] row in table.Rows)
+            {
+                double px, py;
+                if (double.TryParse(Convert.ToString(row[x], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out px) &&
+                    double.TryParse(Convert.ToString(row[y], CultureInfo.InvariantCulture), NumberStyles.Float, CultureInfo.InvariantCulture, out py))
+                    fc.AddRow(new NetTopologySuite.Geometries.Point(px, py), row);
+            }
+            return fc;
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the ESRI.ArcGIS.Geoprocessing part of ESRI ArcObjects, written for this add-in.
-using System;
+using System.Collections.Generic;
 
 namespace ESRI.ArcGIS.Geoprocessing
 {
@@ -10,10 +10,13 @@ namespace ESRI.ArcGIS.Geoprocessing
         void SetValue(int Row, int Column, ref object Value);
     }
 
+    /// <summary>A value table: rows of nColumns values, a new row holding the given value first.</summary>
     public class GpValueTableObjectClass : IGpValueTableObject
     {
-        public void AddRow(ref object Row) { throw new NotImplementedException(); }
-        public void SetColumns(int nColumns) { throw new NotImplementedException(); }
-        public void SetValue(int Row, int Column, ref object Value) { throw new NotImplementedException(); }
+        public readonly List<object[]> Rows = new List<object[]>();
+        private int mColumns = 1;
+        public void AddRow(ref object Row) { object[] r = new object[mColumns]; r[0] = Row; Rows.Add(r); }
+        public void SetColumns(int nColumns) { mColumns = nColumns; }
+        public void SetValue(int Row, int Column, ref object Value) { Rows[Row][Column] = Value; }
     }
 }

@@ -132,7 +132,6 @@ namespace ESRI.ArcGIS.DataSourcesRaster
             return CreateRasterDataset(Name, "GRID", new PointClass(), 0, 0, 1, 1, numBands, PixelType, rasterDef == null ? null : ((RasterDefClass)rasterDef).SpatialReference, true);
         }
 
-        public IEnumDatasetName get_DatasetNames(esriDatasetType DatasetType) { throw new NotImplementedException(); }
     }
 
     public class Raster : IRaster, IRasterBandCollection, IRasterEdit

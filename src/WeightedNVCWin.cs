@@ -27,6 +27,7 @@ namespace ArcFuels
 
         internal void SetupForm()
         {
+            mWNVCAgent = new WNVCAgent(mProgressMeter);
             // Fill combo with feature layer names
             Utils.LoadFeatureLayerNames(cboFLP);
             // The saved FLP layer is only preselected when a shape table exists; setting
@@ -49,7 +50,6 @@ namespace ArcFuels
 
             txtWorkFolder.Text = AFProject.OutputFolder;
 
-            mWNVCAgent = new WNVCAgent(mProgressMeter);
             UIMode.EndDisplayMode();
         }
         private void cboFLP_SelectedIndexChanged(object sender, EventArgs e)
@@ -60,8 +60,7 @@ namespace ArcFuels
             }
             else
             {
-                // cboFLP_SelectedIndexChanged uses mWNVCAgent, which SetupForm creates only after
-                // the preselection above, so a change fired then would find it null.
+                // SetupForm creates mWNVCAgent before its preselection, which fires this.
                 mWNVCAgent.FLPLayerName = cboFLP.Text;
                 btnAddHVRA.Enabled = true;
             }

@@ -21,12 +21,4 @@ namespace ESRI.ArcGIS.DataSourcesGDB
         public bool IsWorkspace(string fileName) { string p = AsciiGrid.Native(fileName); return p.EndsWith(".gdb", StringComparison.OrdinalIgnoreCase) && Directory.Exists(p); }
         public IWorkspace OpenFromFile(string fileName, int hWnd) { return new FolderWorkspace(fileName); }
     }
-
-    [ComVisible(true), ProgId("esriDataSourcesGDB.AccessWorkspaceFactory")]
-    public class AccessWorkspaceFactory : IWorkspaceFactory
-    {
-        public IWorkspaceName Create(string parentDirectory, string Name, IPropertySet ConnectionProperties, int hWnd) { throw new NotImplementedException(); }
-        public bool IsWorkspace(string fileName) { throw new NotImplementedException(); }
-        public IWorkspace OpenFromFile(string fileName, int hWnd) { throw new NotImplementedException(); }
-    }
 }

@@ -225,11 +225,6 @@ namespace ESRI.ArcGIS.Geodatabase
         public object Open() { return new DataSourcesRaster.FolderWorkspace(PathName); }
     }
 
-    public class MemoryRelationshipClassFactoryClass : IMemoryRelationshipClassFactory
-    {
-        public IRelationshipClass Open(string Name, IObjectClass OriginClass, string OriginPrimaryKey, IObjectClass DestinationClass, string OriginForeignKey, string forwardLabel, string backwardLabel, esriRelCardinality Cardinality) { throw new NotImplementedException(); }
-    }
-
     public class RasterDefClass : IRasterDef
     {
         public ISpatialReference SpatialReference { get; set; }

@@ -94,7 +94,8 @@ namespace ArcFuels
         protected bool ExecuteBatFile(string sTag, string sProgram, bool bMinimize)
         {
             ProcessStartInfo info = new ProcessStartInfo("cmd.exe", "/c " + sTag + ".bat");
-            info.WorkingDirectory = AFProject.OutputFolder;
+            // The folder is set by the system itself, without the path mapping of file access.
+            info.WorkingDirectory = AFProject.OutputFolder.Replace('\\', Path.DirectorySeparatorChar);
             info.UseShellExecute = false;
             info.WindowStyle = bMinimize ? ProcessWindowStyle.Minimized : ProcessWindowStyle.Normal;
             try

@@ -24,9 +24,9 @@ namespace ArcFuels
             {
                 
                 FVSExcelAgent excelAgent = new FVSExcelAgent();
-                // Label example: keyword "THINBBA" with parameter 2 gives "THINBBA2"; a keyword
-                // shorter than 7 characters throws here.
-                FVSOptions.AnalysisVarLabel = FVSOptions.Keyword.Substring(0, 7) + FVSOptions.nParameter;
+                // Label example: keyword "THINBBA" with parameter 2 gives "THINBBA2"; a shorter
+                // keyword is kept whole, as in the landscape analysis.
+                FVSOptions.AnalysisVarLabel = FVSOptions.Keyword.Substring(0, Math.Min(7, FVSOptions.Keyword.Length)) + FVSOptions.nParameter;
                 float nParamMin = float.Parse(FVSOptions.PrmMin);
                 float nParamMax = float.Parse(FVSOptions.PrmMax);
                 float nParamStep = float.Parse(FVSOptions.PrmStep);

@@ -204,7 +204,7 @@ namespace ArcFuels
                 CreateFVSInFile(ShortFileName);
             }
             // create Batch file based on Scenario settings
-            CreateBatFile(ShortFileName, AFProject.FVSPath, FVSOptions.bPause);
+            CreateBatFile(ShortFileName, bPPE ? AFProject.PPEPath : AFProject.FVSPath, FVSOptions.bPause);
 
             // Append mode adds to the scenario key file on each value, so any earlier file is
             // removed first to keep runs from a prior session out of it.

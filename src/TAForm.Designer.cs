@@ -84,8 +84,11 @@ namespace ArcFuels
             }
 
             if (cboRxFile.Items.Count == 1)
+            {
                 // With just one selection, we'll always highlight it
                 cboRxFile.SelectedIndex = 0;
+                if (FVSOptions.AnalysisKCP != cboRxFile.Text) { FVSOptions.ClearAnalysis(); FVSOptions.AnalysisKCP = cboRxFile.Text; }
+            }
             else
                 // Otherwise, remember what they chose last time
                 cboRxFile.SelectedItem = FVSOptions.AnalysisKCP;

@@ -53,7 +53,7 @@ namespace ArcFuels
                 // The return value is ignored; a failed connection shows up as an exception and
                 // the method returns 0.
                 MakeConnection(AFProject.FVSInputDB, "Database");
-                if (FVSOptions.StandsToRun == FVSOptions.RunStands.Single)
+                if (FVSOptions.StandsToRun == FVSOptions.RunStands.Single && !bAssignSelected)
                 {
                     mStandID = FVSOptions.SingleStand;
                     // Single-stand runs always report 1, even if no row matches.
@@ -61,7 +61,7 @@ namespace ArcFuels
                     mStandTable = GetSelectedData(sql);
                     return 1;
                 }
-                if (FVSOptions.StandsToRun == FVSOptions.RunStands.Treated)
+                if (FVSOptions.StandsToRun == FVSOptions.RunStands.Treated && !bAssignSelected)
                 {
                     //  Write a where clause for selecting only stands that had a treatment.
                     rx = " WHERE (" + flds[0].ToString() + " IS NOT NULL AND " + flds[0].ToString() + " <> '')";

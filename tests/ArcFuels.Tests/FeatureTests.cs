@@ -38,16 +38,16 @@ namespace ArcFuels.Tests
         }
 
         /// <summary>A shapefile of the given shapes with one attribute.</summary>
-        string Shp(string file, string field, params Tuple<Geometry, object>[] rows)
+        internal static string Shp(string path, string field, params Tuple<Geometry, object>[] rows)
         {
-            Shapefile.WriteAllFeatures(rows.Select(r => new NetTopologySuite.Features.Feature(r.Item1, new NetTopologySuite.Features.AttributesTable { { field, r.Item2 } })), mDir + file);
-            return mDir + file;
+            Shapefile.WriteAllFeatures(rows.Select(r => new NetTopologySuite.Features.Feature(r.Item1, new NetTopologySuite.Features.AttributesTable { { field, r.Item2 } })), path);
+            return path;
         }
 
-        static Tuple<Geometry, object> Row(Geometry g, object v) { return Tuple.Create(g, v); }
-        static Geometry Box(double x0, double y0, double x1, double y1) { return new GeometryFactory().ToGeometry(new Envelope(x0, x1, y0, y1)); }
-        static T Ctl<T>(Form f, string name) where T : Control { return (T)Modal.All(f).First(c => c.Name == name); }
-        static void Press(Form f, string name) { Ctl<System.Windows.Forms.Button>(f, name).PerformClick(); }
+        internal static Tuple<Geometry, object> Row(Geometry g, object v) { return Tuple.Create(g, v); }
+        internal static Geometry Box(double x0, double y0, double x1, double y1) { return new GeometryFactory().ToGeometry(new Envelope(x0, x1, y0, y1)); }
+        internal static T Ctl<T>(Control f, string name) where T : Control { return (T)Modal.All(f).First(c => c.Name == name); }
+        internal static void Press(Control f, string name) { Ctl<System.Windows.Forms.Button>(f, name).PerformClick(); }
 
         /// <summary>A grid's cells, row by row, NoData as NaN.</summary>
         static double[] Cells(string asc)
@@ -65,7 +65,7 @@ namespace ArcFuels.Tests
         }
 
         /// <summary>The add-in splits paths at backslashes (Mono's MONO_IOMAP reads them).</summary>
-        static string W(string path) { return path.Replace('/', '\\'); }
+        internal static string W(string path) { return path.Replace('/', '\\'); }
 
         static IEnumerable<string> Group(string name)
         {
@@ -190,9 +190,9 @@ namespace ArcFuels.Tests
         [Fact]
         public void RiskDisplayRasterizesAnFLPAttributeAndSetsItsRenderer()
         {
-            Host host = Start(Shp("flp.shp", "CFL_ft", Row(new Point(1015, 2045), 2.5), Row(new Point(1045, 2015), 7.5)));
+            Host host = Start(Shp(mDir + "flp.shp", "CFL_ft", Row(new Point(1015, 2045), 2.5), Row(new Point(1045, 2015), 7.5)));
             IRasterRenderer ramp = null;
-            Modal.Run(() => { RiskDisplayWin w = new RiskDisplayWin(); w.SetupForm(); w.ShowDialog(); }, f =>
+            HostTests.Click(host, "RiskDisplayBtn", f =>
             {
                 Ctl<ComboBox>(f, "cboFLP").SelectedItem = "flp";
                 Ctl<ComboBox>(f, "cboConvert").SelectedItem = "CFL_ft";
@@ -213,17 +213,37 @@ namespace ArcFuels.Tests
         }
 
         [Fact]
-        public void AMapClickFindsTheStandAndTheRasterValuesUnderThePixel()
+        public void DisplayDetailsShowsTheClickedStandsTreesAndFuelsBesideTheCellValues()
         {
             File.WriteAllText(mDir + "elev.asc", "ncols 3\nnrows 1\nxllcorner 1000\nyllcorner 2000\ncellsize 30\nNODATA_value -9999\n1200 1250 1300\n");
-            Host host = Start(Shp("stands.shp", "STANDID", Row(Box(1000, 2000, 1030, 2030), "S1"), Row(Box(1030, 2000, 1060, 2030), "S2")), mDir + "elev.asc");
+            Host host = Start(Shp(mDir + "stands.shp", "STANDID", Row(Box(1000, 2000, 1030, 2030), "S1"), Row(Box(1030, 2000, 1060, 2030), "S2")), mDir + "elev.asc");
             AFProject.StandShapefile = "stands"; AFProject.StandIDAttribute = "STANDID"; AFProject.ElevationLayer = "elev";
+            // the FVS input database: fuel loads 1..20 in the stand table's column order, two trees of S2
+            string[] fuels = new[] { "H", "S" }.SelectMany(k => new[] { "0_25", "25_1", "1_3", "3_6", "6_12", "12_20", "20_35", "35_50", "gt_50" }.Select(c => "Fuel_" + c + "_" + k)).Concat(new[] { "Fuel_Litter", "Fuel_Duff" }).ToArray();
+            AFProject.FVSInputDB = Db.Make(mDir + "in.mdb", "CREATE TABLE Stands (Stand_ID TEXT, " + string.Join(", ", fuels.Select(c => c + " REAL")) + ")",
+                "INSERT INTO Stands VALUES ('S2', " + string.Join(", ", Enumerable.Range(1, 20)) + ")", "CREATE TABLE Trees (Stand_ID TEXT, Species TEXT, Tree_Count REAL, DBH REAL)",
+                "INSERT INTO Trees VALUES ('S1','DF',9,9), ('S2','PP',100,6), ('S2','DF',30,18)");
+            AFProject.StandTable = "Stands"; AFProject.StandIDField = "Stand_ID"; AFProject.TreeTable = "Trees"; AFProject.TreeListIDField = "Stand_ID";
             var t = host.Document.Map.Display.Transformation;
             t.DeviceWidth = 90; t.DeviceHeight = 30;
-            Assert.Empty(Modal.Run(() => CurrentCell.SelectPoint(45, 10)));
-            Assert.Equal(new[] { "S2", "1250" }, new[] { CurrentCell.StandID, CurrentCell.Elevation });
-            Assert.Equal(new[] { "No stand selected" }, Modal.Run(() => CurrentCell.SelectPoint(80, 29)));
-            Assert.Equal(new[] { "", "1300", "n/a" }, new[] { CurrentCell.StandID, CurrentCell.Elevation, CurrentCell.Slope });
+            Command tool = host.Toolbar.First(c => c.ClassName == "ArcFuels.StandTool");
+            HostTests.Click(host, "DisplayInfoBtn");
+            Func<string, IEnumerable<string>> list = name => Ctl<ListView>(FVSOptions.StandDataWindow, name).Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text)));
+            try
+            {
+                Assert.Empty(Modal.Run(() => { host.Click(tool); host.MouseDown(tool, 45, 10); }));
+                Assert.Equal("S2", Ctl<Label>(FVSOptions.StandDataWindow, "lblStand").Text);
+                Assert.Equal(new[] { "S2 100 PP 6", "S2 30 DF 18" }, list("lstTreeList"));
+                // 1-hr 1 + 10, 10-hr 2 + 11, 100-hr 3 + 12, 1000-hr 4..9 + 13..18
+                Assert.Equal(new[] { "0-.25 h 1", "duff 20", "Summary", "1-hr 11", "10-hr 13", "100-hr 15", "1000-hr 132" }, list("lstFuelsData").Where((r, i) => i == 0 || i >= 19));
+                Assert.Equal("Elevation: 1250", list("lstLCP").First());
+                // off every stand the same window shows only the cell
+                Assert.Equal(new[] { "No stand selected" }, Modal.Run(() => host.MouseDown(tool, 80, 29)));
+                Assert.Equal("", Ctl<Label>(FVSOptions.StandDataWindow, "lblStand").Text);
+                Assert.Empty(list("lstTreeList").Concat(list("lstFuelsData")));
+                Assert.Equal(new[] { "Elevation: 1300", "Slope: n/a" }, list("lstLCP").Take(2));
+            }
+            finally { FVSOptions.StandDataWindow?.Close(); }
         }
 
         [Fact]
@@ -254,7 +274,7 @@ namespace ArcFuels.Tests
         {
             // a square and a triangle whose slanted edge passes through the centre (1015, 2015)
             Geometry triangle = new GeometryFactory().CreatePolygon(new[] { new Coordinate(1010, 2000), new Coordinate(1030, 2000), new Coordinate(1010, 2020), new Coordinate(1010, 2000) });
-            Start(Shp("edges.shp", "NAME", Row(Box(1000, 2000, 1010, 2020), "square"), Row(triangle, "triangle")));
+            Start(Shp(mDir + "edges.shp", "NAME", Row(Box(1000, 2000, 1010, 2020), "square"), Row(triangle, "triangle")));
             Utils.ConvertFeatureLayerToRaster("edges", W(mDir), "fid", 10);
             Assert.Equal(new[] { 0, 1, double.NaN, 0, 1, 1 }, Cells(mDir + "fid/fid.asc"));
             Assert.Equal("xllcorner     1000", File.ReadAllLines(mDir + "fid/fid.asc")[2]);

@@ -25,30 +25,46 @@ namespace ArcFuels.Tests
         }
 
         [Fact]
-        public void SettingsRoundTripThroughTheFileAndTheDocument()
+        public void SettingsRoundTripThroughTheWindowTheFileAndTheDocument()
         {
             string doc = Path.Combine(mDir, "my.mxd"), file = Path.Combine(mDir, "settings.txt"), copy = Path.Combine(mDir, "copy.txt");
             File.WriteAllLines(file, new[] { @"FVSPath: C:\FVS\fvsie.exe", "OutputFolder: /data/out/", "no separator here" });
             Host host = Start(doc);
             Click(host, "ImportSettingsBtn", Modal.FileName(file));
             Assert.Equal(@"C:\FVS\fvsie.exe", AFProject.FVSPath);
+            // typed into the project settings window: a program path, and a folder (kept with its closing backslash)
+            Click(host, "ProjectSettingsBtn", f =>
+            {
+                Modal.All(f).First(c => c.Name == "txtPPEPath").Text = @"C:\FVS\ppe.exe";
+                Modal.All(f).First(c => c.Name == "txtKcpFolder").Text = @"C:\kcp";
+                f.Close();
+            });
             Click(host, "ExportSettingsBtn", Modal.FileName(copy));
-            Assert.Equal(new[] { @"FVSPath: C:\FVS\fvsie.exe", "OutputFolder: /data/out/" }, File.ReadAllLines(copy).OrderBy(l => l));
+            Assert.Equal(new[] { @"FVSPath: C:\FVS\fvsie.exe", @"KcpFolder: C:\kcp\", "OutputFolder: /data/out/", @"PPEPath: C:\FVS\ppe.exe" }, File.ReadAllLines(copy).OrderBy(l => l));
             host.Save();
 
-            Start(doc);
-            Assert.Equal(@"C:\FVS\fvsie.exe", AFProject.FVSPath);
-            Assert.Equal(2, AFProject.AllSettings.Count);
+            host = Start(doc);
+            string[] shown = null;
+            Click(host, "ProjectSettingsBtn", f =>
+            {
+                shown = new[] { "txtFVSPath", "txtPPEPath", "txtKcpFolder", "txtOutputFolder" }.Select(n => Modal.All(f).First(c => c.Name == n).Text).ToArray();
+                f.Close();
+            });
+            Assert.Equal(new[] { @"C:\FVS\fvsie.exe", @"C:\FVS\ppe.exe", @"C:\kcp\", "/data/out/" }, shown);
+            Assert.Equal(4, AFProject.AllSettings.Count);
         }
 
         [Fact]
-        public void DisplayInfoSetsTheClickModeAndSaysSo()
+        public void DisplayInfoSetsTheClickModeAndTheToolWarnsWithoutOne()
         {
             Host host = Start(null);
+            Command tool = host.Toolbar.First(c => c.ClassName == "ArcFuels.StandTool");
             FVSOptions.StandClickMode = FVSOptions.ClickAction.None;
+            Assert.Equal(new[] { "No Action selected; clicking on map will have no effect." }, Modal.Run(() => host.Click(tool)));
             var said = Click(host, "DisplayInfoBtn");
             Assert.Equal(FVSOptions.ClickAction.CellData, FVSOptions.StandClickMode);
             Assert.Contains("information about that map point and stand will be displayed", said.Single());
+            Assert.Empty(Modal.Run(() => host.Click(tool)));
         }
     }
 }

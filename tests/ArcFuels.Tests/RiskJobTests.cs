@@ -287,9 +287,11 @@ namespace ArcFuels.Tests
                 "INSERT INTO FVS_Compute VALUES ('11',2010,1,100), ('12',2010,1,50), ('11',2020,1,80), ('11',2010,2,999)");
             var layer = (ESRI.ArcGIS.Carto.IDisplayRelationshipClass)Utils.GetStandLayer();
             ESRI.ArcGIS.Geodatabase.MemoryRelationshipClass join = null;
+            object[] choices = null;
             List<string> said = HostTests.Click(host, "JoinBtn", f =>
             {
                 Ctl<TextBox>(f, "txtFVSOutputDB").Text = db;
+                choices = new[] { "cboYear", "cboScenario" }.SelectMany(c => Ctl<ComboBox>(f, c).Items.Cast<object>()).ToArray();
                 Pick(f, "cboYear", "2010");
                 Pick(f, "cboScenario", "1");
                 Press(f, "btnJoin");
@@ -298,6 +300,8 @@ namespace ArcFuels.Tests
                 f.Close();
             });
             Assert.Equal(new[] { "Join completed", "Join has been removed" }, said);
+            // the years and scenarios offered are the table's distinct values
+            Assert.Equal(new object[] { "2010", "2020", "1", "2" }, choices);
             // the stand features (top 12, bottom 11) get their row of FVS_Compute2010, scenario 1
             Assert.Equal(new[] { 50.0, 100.0 }, new[] { 0, 1 }.Select(oid => Convert.ToDouble(join.Value(oid, "TCF"))));
             Assert.Equal("FVS_Compute2010", join.Table.Name);

@@ -398,7 +398,7 @@ namespace ArcFuels
         internal string StringFromCell(int row, int col, Excel.Worksheet ws)
         {
             Excel.Range rng = (Excel.Range)ws.Cells[row, col];
-            string strVal = rng.Value2.ToString();
+            string strVal = Convert.ToString(rng.Value2);
             System.Runtime.InteropServices.Marshal.ReleaseComObject(rng);
             return strVal;
         }

@@ -180,7 +180,7 @@ namespace ArcFuels
                     return "";
                 }
             }
-            return "Must include InsectRisk.kcp in KCP files for Insect Risk Report";
+            return "Must include InsectRisks.kcp in KCP files for Insect Risk Report";
         }
 
         internal static string InvalidCompareDataMsg()

@@ -13,44 +13,53 @@ namespace ArcFuels.Tests
     [Collection("AFProject")]
     public class AnalysisTests : IDisposable
     {
-        static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../"));
+        internal static readonly string Repo = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../"));
         static readonly string ThinLine = "THINBBA".PadRight(10) + "0".PadLeft(10) + "60".PadLeft(10);
         readonly string mDir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "afana" + Guid.NewGuid().ToString("N"))).FullName + "/";
         public void Dispose() { Directory.Delete(mDir, true); }
 
-        /// <summary>Two stands with their trees (basal area 73.1 and 70.5), thin.kcp thinning to 60 in the first cycle.</summary>
-        Host Project(params string[] data)
+        /// <summary>The host with the data layers, and the FVS project of <see cref="FvsProject"/>.</summary>
+        internal static Host Project(string dir, params string[] data)
         {
-            Environment.SetEnvironmentVariable("PATH", Repo + "stubs/cmd/bin/Debug/net48:" + Environment.GetEnvironmentVariable("PATH"));
             AFProject.AllSettings = new Dictionary<string, string>();
             Host host = new Host(AppDomain.CurrentDomain.BaseDirectory, null, data);
+            FvsProject(dir);
+            return host;
+        }
+
+        /// <summary>Two stands with their trees (basal area 73.1 and 70.5), thin.kcp thinning to 60 in the first cycle.</summary>
+        internal static void FvsProject(string dir)
+        {
+            Environment.SetEnvironmentVariable("PATH", Repo + "stubs/cmd/bin/Debug/net48:" + Environment.GetEnvironmentVariable("PATH"));
             AFProject.FVSPath = AFProject.PPEPath = Repo + "stubs/FVS/bin/Debug/net48/FVS.exe";
-            AFProject.FVSInputDB = Db.Make(mDir + "in.mdb",
+            AFProject.FVSInputDB = Db.Make(dir + "in.mdb",
                 "CREATE TABLE Stands (Stand_ID TEXT, Inv_Year INTEGER)",
                 "CREATE TABLE Trees (Stand_ID TEXT, Species TEXT, Tree_Count REAL, DBH REAL, Ht REAL)",
                 "INSERT INTO Stands VALUES ('S1', 2010), ('S2', 2010)",
                 "INSERT INTO Trees VALUES ('S1','PP',100,6,40), ('S1','PP',50,14,80), ('S2','DF',200,4,30), ('S2','DF',30,18,90)");
             AFProject.StandTable = "Stands"; AFProject.StandIDField = "Stand_ID";
             AFProject.TreeTable = "Trees"; AFProject.TreeListIDField = "Stand_ID";
-            AFProject.OutputFolder = Directory.CreateDirectory(mDir + "out").FullName;
-            AFProject.KcpFolder = mDir;
-            File.WriteAllLines(mDir + "thin.kcp", new[] { "* thin from below", ThinLine });
+            AFProject.OutputFolder = Directory.CreateDirectory(dir + "out").FullName;
+            AFProject.KcpFolder = dir;
+            File.WriteAllLines(dir + "thin.kcp", new[] { "* thin from below", ThinLine });
             AFProject.KcpList = new List<string> { "thin.kcp" };
             FVSOptions.ClearAnalysis();
             FVSOptions.RxFieldList.Clear();
             FVSOptions.StandsToRun = FVSOptions.RunStands.All;
             FVSOptions.Cycles = "2"; FVSOptions.CycleLength = "10";
             FVSOptions.bAppendKeyfile = false;
-            return host;
+            // the run and output choices as the add-in starts
+            FVSOptions.bFVStoExcel = FVSOptions.bFVStoGraphs = FVSOptions.bShowExcel = FVSOptions.bNexus = FVSOptions.bInsectRisks = FVSOptions.bPause = false;
+            FVSOptions.bFVStoSVS = FVSOptions.bExecute = FVSOptions.bOverwriteDB = true;
         }
 
         /// <summary>The project with the stand layer (S1 west, S2 east) on a 60 x 30 pixel map; the stand tool clicks S1.</summary>
-        Host StandProject(out Func<List<string>> clickS1)
+        internal static Host StandProject(string dir, out Func<List<string>> clickS1)
         {
             Func<double, NetTopologySuite.Geometries.Geometry> box = x => new NetTopologySuite.Geometries.GeometryFactory().ToGeometry(new NetTopologySuite.Geometries.Envelope(x, x + 30, 2000, 2030));
             NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(new[] { "S1", "S2" }.Select((id, i) => new NetTopologySuite.Features.Feature(box(1000 + 30 * i),
-                new NetTopologySuite.Features.AttributesTable { { "Stand_ID", id } })), mDir + "stands.shp");
-            Host host = Project(mDir + "stands.shp");
+                new NetTopologySuite.Features.AttributesTable { { "Stand_ID", id } })), dir + "stands.shp");
+            Host host = Project(dir, dir + "stands.shp");
             AFProject.StandShapefile = "stands"; AFProject.StandIDAttribute = "Stand_ID";
             host.Document.Map.Display.Transformation.DeviceWidth = 60;
             host.Document.Map.Display.Transformation.DeviceHeight = 30;
@@ -66,7 +75,7 @@ namespace ArcFuels.Tests
         }
 
         /// <summary>Column A of a sheet of the stand's workbook, and from the CaseID heading row on, the value under heading col.</summary>
-        static List<Tuple<string, float>> Sheet(string sheet, string col)
+        internal static List<Tuple<string, float>> Sheet(string sheet, string col)
         {
             ExcelAgent agt = new ExcelAgent();
             Assert.True(agt.OpenSpreadsheet(FVSOptions.SSPathName));
@@ -84,24 +93,24 @@ namespace ArcFuels.Tests
             return rows;
         }
 
-        static T Ctl<T>(Control parent, string name) where T : Control
+        internal static T Ctl<T>(Control parent, string name) where T : Control
         {
             return Modal.All(parent).OfType<T>().First(c => c.Name == name);
         }
 
-        /// <summary>On the landscape analysis tab: the kcp line, parameter 2 and its range.</summary>
-        static void VaryParameter(Form f, string min, string max, string step)
+        /// <summary>On the landscape analysis tab: the kcp line, the parameter (2 unless told) and its range.</summary>
+        internal static void VaryParameter(Form f, string min, string max, string step, int field = 2)
         {
             Ctl<TabControl>(f, "tabControl1").SelectedTab = Ctl<TabPage>(f, "tabAnalysis");
             TAParameterForm ta = Modal.All(f).OfType<TAParameterForm>().Single();
             Ctl<ListBox>(ta, "lstLines").SelectedIndex = 1;
-            Ctl<ComboBox>(ta, "cboParameter").SelectedIndex = 1;
+            Ctl<ComboBox>(ta, "cboParameter").SelectedIndex = field - 1;
             Ctl<TextBox>(ta, "txtMin").Text = min;
             Ctl<TextBox>(ta, "txtMax").Text = max;
             Ctl<TextBox>(ta, "txtStep").Text = step;
         }
 
-        static DataTable Query(string db, string sql)
+        internal static DataTable Query(string db, string sql)
         {
             DataServer ds = new DataServer();
             Assert.True(ds.MakeConnection(db));
@@ -111,7 +120,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void LandscapeAnalysisRunsEachVariantIntoTheOutputDatabase()
         {
-            Host host = Project();
+            Host host = Project(mDir);
             // Windows-style paths, as the add-in takes its folder from the last backslash.
             string param = AFProject.OutputFolder + "param.mdb", subst = AFProject.OutputFolder + "subst.mdb", flp = AFProject.OutputFolder + "flp.mdb";
             var said = HostTests.Click(host, "TreatmentAnalysisBtn", f =>
@@ -156,7 +165,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void TheSweepRunsFromMinimumByStepUpToMaximum()
         {
-            Host host = Project();
+            Host host = Project(mDir);
             var said = HostTests.Click(host, "TreatmentAnalysisBtn", f =>
             {
                 Ctl<TextBox>(f, "txtFVSOutputDB").Text = AFProject.OutputFolder + "keys.mdb";
@@ -178,7 +187,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void AnInvalidAnalysisSetupIsReported()
         {
-            Host host = Project();
+            Host host = Project(mDir);
             bool closed = false;
             var said = HostTests.Click(host, "StandAnalysisBtn", f =>
             {
@@ -200,7 +209,7 @@ namespace ArcFuels.Tests
         public void StandAnalysisRunsEachValueIntoTheStandsWorkbook()
         {
             Func<List<string>> clickS1;
-            Host host = StandProject(out clickS1);
+            Host host = StandProject(mDir, out clickS1);
             HostTests.Click(host, "StandAnalysisBtn", f =>
             {
                 Ctl<CheckBox>(f, "chkSVS").Checked = false;
@@ -224,7 +233,7 @@ namespace ArcFuels.Tests
         public void CompareRunsBothSetsAndAddsTheDifferences()
         {
             Func<List<string>> clickS1;
-            Host host = StandProject(out clickS1);
+            Host host = StandProject(mDir, out clickS1);
             AFProject.KcpList = new List<string>();
             FVSOptions.KcpListB = new List<string> { "thin.kcp" };
             HostTests.Click(host, "CompareBtn", f => { Ctl<CheckBox>(f, "chkSVS").Checked = false; Modal.Click(f, "OK"); });

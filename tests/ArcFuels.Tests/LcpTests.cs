@@ -20,12 +20,14 @@ namespace ArcFuels.Tests
 
         // elevation, slope, aspect, fuel model, cover, height, base height, bulk density
         static readonly string[] Themes = { "elev", "slope", "aspect", "fuel", "cover", "height", "base", "density" };
-        static readonly string[] Cells = { "100 110 120\n130 140 150", "5 10 15\n20 25 30", "0 90 180\n270 45 135",
+        internal static readonly string[] Cells = { "100 110 120\n130 140 150", "5 10 15\n20 25 30", "0 90 180\n270 45 135",
             "1 2 3\n4 5 6", "10 20 30\n40 50 60", "100 120 140\n160 180 200", "10 20 30\n40 50 60", "5 10 15\n20 25 30" };
 
-        public LcpTests()
+        public LcpTests() { Reset(); }
+
+        /// <summary>The options are static: each job starts from the state the add-in starts in.</summary>
+        internal static void Reset()
         {
-            // the options are static: start each job from the state the add-in starts in
             LCPOptions.StandIDSource = ""; LCPOptions.StandIDRaster = null; LCPOptions.Year = ""; LCPOptions.Scenario = "";
             LCPOptions.bTreatRasters = LCPOptions.bTreatShape = LCPOptions.bTreatFVS = false;
             LCPOptions.ExtentMode = RasterMask.ExtentType.DataLayers;
@@ -46,20 +48,20 @@ namespace ArcFuels.Tests
         }
 
         /// <summary>A grid of 30 m cells from (500000, 5000000) in UTM 11, rows north to south.</summary>
-        string Asc(string name, string cells)
+        internal static string Asc(string dir, string name, string cells)
         {
             string[] rows = cells.Split('\n');
-            File.WriteAllText(mDir + name + ".asc", "ncols " + rows[0].Split(' ').Length + "\nnrows " + rows.Length +
+            File.WriteAllText(dir + name + ".asc", "ncols " + rows[0].Split(' ').Length + "\nnrows " + rows.Length +
                 "\nxllcorner 500000\nyllcorner 5000000\ncellsize 30\nNODATA_value -9999\n" + cells + "\n");
-            File.WriteAllText(mDir + name + ".prj", Utm11);
-            return mDir + name + ".asc";
+            File.WriteAllText(dir + name + ".prj", Utm11);
+            return dir + name + ".asc";
         }
 
         /// <summary>
         /// Two stands over the grid: FID 0 covers the west column, FID 1 the two east columns and is
         /// the one selected (sel 1).
         /// </summary>
-        string Stands()
+        internal static string Stands(string dir)
         {
             string[] names = { "standid", "fml", "cc", "ch", "cbh", "cbd", "sel", "newfm", "ccmult" };
             object[][] values = { new object[] { "1", 10, 45, 6.5, 1.2, 0.1, 0, 9, 0.5 }, new object[] { "2", 165, 70, 20.0, 4.0, 0.25, 1, 9, 0.5 } };
@@ -70,17 +72,17 @@ namespace ArcFuels.Tests
                 NetTopologySuite.Features.AttributesTable a = new NetTopologySuite.Features.AttributesTable();
                 for (int k = 0; k < names.Length; k++) a.Add(names[k], values[i][k]);
                 return new NetTopologySuite.Features.Feature(gf.ToGeometry(new NetTopologySuite.Geometries.Envelope(west[i], east[i], 5000000, 5000060)), a);
-            }), mDir + "stands.shp");
-            File.WriteAllText(mDir + "stands.prj", Utm11);
-            return mDir + "stands.shp";
+            }), dir + "stands.shp");
+            File.WriteAllText(dir + "stands.prj", Utm11);
+            return dir + "stands.shp";
         }
 
         /// <summary>The host with the eight landscape layers (and any others) on the map.</summary>
-        Host Start(params string[] more)
+        internal static Host Start(string dir, params string[] more)
         {
-            Host host = new Host(AppDomain.CurrentDomain.BaseDirectory, null, Themes.Select((t, i) => Asc(t, Cells[i])).Concat(more).ToArray());
+            Host host = new Host(AppDomain.CurrentDomain.BaseDirectory, null, Themes.Select((t, i) => Asc(dir, t, Cells[i])).Concat(more).ToArray());
             AFProject.AllSettings = new Dictionary<string, string>();
-            AFProject.OutputFolder = mDir;
+            AFProject.OutputFolder = dir;
             AFProject.ElevationLayer = "elev"; AFProject.SlopeLayer = "slope"; AFProject.AspectLayer = "aspect";
             AFProject.FMLayer = "fuel"; AFProject.CCLayer = "cover"; AFProject.CHLayer = "height";
             AFProject.CBHLayer = "base"; AFProject.CBDLayer = "density";
@@ -90,7 +92,7 @@ namespace ArcFuels.Tests
         static T Ctl<T>(Form f, string name) where T : Control { return (T)Modal.All(f).First(c => c.Name == name); }
 
         /// <summary>Shows the Output tab (which sets up the extent), names the .lcp and presses a button.</summary>
-        static void Output(Form f, string lcp, string button)
+        internal static void Output(Form f, string lcp, string button)
         {
             TabControl tabs = Ctl<TabControl>(f, "tabControl1");
             tabs.SelectedIndex = tabs.TabCount - 1;
@@ -117,13 +119,13 @@ namespace ArcFuels.Tests
 
         /// <summary>The cells of an .lcp: for each cell, north to south, its eight themes.</summary>
         const int Header = 7316;
-        static short[][] LcpCells(byte[] lcp)
+        internal static short[][] LcpCells(byte[] lcp)
         {
             return Enumerable.Range(0, (lcp.Length - Header) / 16)
                 .Select(c => Enumerable.Range(0, 8).Select(t => BitConverter.ToInt16(lcp, Header + c * 16 + t * 2)).ToArray()).ToArray();
         }
 
-        static short[][] Expected(params string[] themeCells)
+        internal static short[][] Expected(params string[] themeCells)
         {
             float[][] v = themeCells.Select(Values).ToArray();
             return Enumerable.Range(0, 6).Select(c => v.Select(t => (short)t[c]).ToArray()).ToArray();
@@ -132,7 +134,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void BuildLcpFromRastersWritesTheHeaderAndTheCellsNorthToSouth()
         {
-            Host host = Start();
+            Host host = Start(mDir);
             string lcp = mDir + "out\\land.lcp";
             var said = HostTests.Click(host, "BuildLCPRastersBtn", f => { Output(f, lcp, "Build LCP"); f.Close(); });
             Assert.StartsWith("Success writing to file " + lcp, said.Single());
@@ -159,7 +161,7 @@ namespace ArcFuels.Tests
         public void DatabaseTreatmentsChangeTheLcpAndTheFiveFuelRasters()
         {
             // treated where the location raster is positive; the type raster picks the table row
-            Host host = Start(Asc("treatloc", "1 0 1\n0 1 0"), Asc("treattype", "1 1 2\n2 1 2"));
+            Host host = Start(mDir, Asc(mDir, "treatloc", "1 0 1\n0 1 0"), Asc(mDir, "treattype", "1 1 2\n2 1 2"));
             string db = Db.Make(mDir + "treat.mdb", "CREATE TABLE Adjust (TypeID INTEGER, NewFM INTEGER, CCMult REAL)",
                 "INSERT INTO Adjust VALUES (1, 8, 0.5)", "INSERT INTO Adjust VALUES (2, 9, 2)");
             string lcp = mDir + "\\treated.lcp";
@@ -200,7 +202,7 @@ namespace ArcFuels.Tests
         public void FvsOutputsBuildTheLcpWithUnitMultipliersAndTheRawRasters(bool standShapefile)
         {
             // stand 1 in the west column, stand 2 in the two east columns, from a raster or the stand polygons
-            Host host = Start(Asc("standgrid", "1 2 2\n1 2 2"), Stands());
+            Host host = Start(mDir, Asc(mDir, "standgrid", "1 2 2\n1 2 2"), Stands(mDir));
             LCPOptions.FVSOutputDB = Db.Make(mDir + "fvsout.mdb",
                 "CREATE TABLE FVS_Compute (StandID TEXT, Year INTEGER, Scenario INTEGER, FML REAL, CC REAL, CHT REAL, CBH REAL, CBD REAL)",
                 "INSERT INTO FVS_Compute VALUES ('1', 2010, 1, 10, 45, 60, 5.5, 0.08)",
@@ -236,7 +238,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void MergedSourcesFillEachOtherInOrder()
         {
-            Host host = Start(Asc("fuelA", "1 -9999 3\n-9999 5 6"), Asc("fuelB", "9 9 9\n9 9 9"));
+            Host host = Start(mDir, Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"));
             string lcp = mDir + "\\merged.lcp";
             var said = HostTests.Click(host, "BuildLCPMergeBtn", f =>
             {
@@ -273,7 +275,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void StandShapefileAttributesBuildTheLcpAndTheFuelRasters()
         {
-            Host host = Start(Stands());
+            Host host = Start(mDir, Stands(mDir));
             string lcp = mDir + "\\stands.lcp";
             var said = HostTests.Click(host, "BuildLCPShapefileBtn", f =>
             {
@@ -301,7 +303,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void ShapefileTreatmentsChangeTheLcpAndTheFuelRasters()
         {
-            Host host = Start(Stands());
+            Host host = Start(mDir, Stands(mDir));
             string lcp = mDir + "\\shapetreat.lcp";
             var said = HostTests.Click(host, "BuildLCPRastersBtn", f =>
             {
@@ -330,7 +332,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void MissingInputLayersAreReportedAndNothingIsWritten()
         {
-            Host host = Start();
+            Host host = Start(mDir);
             AFProject.CBDLayer = "gone";
             string lcp = mDir + "\\none.lcp";
             var said = HostTests.Click(host, "BuildLCPRastersBtn", f => { Output(f, lcp, "Build LCP"); f.Close(); });
@@ -344,7 +346,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void ConvertAsciiMakesOneGridOnTheMap()
         {
-            Host host = Start();
+            Host host = Start(mDir);
             Directory.CreateDirectory(mDir + "grids");
             var said = HostTests.Click(host, "ConvertAsciiBtn", f =>
             {
@@ -389,7 +391,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void ModifyValuesReplacesMultipliesAndAddsOverAllCellsOrInsidePolygons()
         {
-            Host host = Start(Stands());
+            Host host = Start(mDir, Stands(mDir));
             Assert.Empty(HostTests.Click(host, "ModifyValuesBtn", Modify("modall", false)));
             Assert.Empty(HostTests.Click(host, "ModifyValuesBtn", Modify("modsel", true)));
             Assert.Equal(Values("1 7 30\n40 105 6"), Grid(mDir, "modall"));

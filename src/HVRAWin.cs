@@ -63,7 +63,15 @@ namespace ArcFuels
 
         private void LoadLayers()
         {
-            if (optRaster.Checked)
+            LoadLayers(optRaster.Checked, cboLayer, cboAttribute, lblAttribute);
+        }
+
+        /// <summary>
+        /// Lists the raster or the feature layers; only a feature layer needs an attribute.
+        /// </summary>
+        internal static void LoadLayers(bool bRaster, ComboBox cboLayer, ComboBox cboAttribute, Label lblAttribute)
+        {
+            if (bRaster)
             {
                 Utils.LoadRasterLayerNames(cboLayer);
             }
@@ -72,8 +80,8 @@ namespace ArcFuels
                 Utils.LoadFeatureLayerNames(cboLayer);
             }
             cboAttribute.Items.Clear();
-            lblAttribute.Visible = optFeature.Checked;
-            cboAttribute.Visible = optFeature.Checked;
+            lblAttribute.Visible = !bRaster;
+            cboAttribute.Visible = !bRaster;
         }
 
         private void optRaster_CheckedChanged(object sender, EventArgs e)

@@ -66,17 +66,7 @@ namespace ArcFuels
 
         private void LoadLayers()
         {
-            if (optRaster.Checked)
-            {
-                Utils.LoadRasterLayerNames(cboLayer);
-            }
-            else
-            {
-                Utils.LoadFeatureLayerNames(cboLayer);
-            }
-            cboAttribute.Items.Clear();
-            lblAttribute.Visible = optFeature.Checked;
-            cboAttribute.Visible = optFeature.Checked;
+            HVRAWin.LoadLayers(optRaster.Checked, cboLayer, cboAttribute, lblAttribute);
         }
 
         private void optRaster_CheckedChanged(object sender, EventArgs e)

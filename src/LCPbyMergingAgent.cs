@@ -13,7 +13,7 @@ namespace ArcFuels
     {
         protected override void SetParameters()
         {
-
+            mDistanceUnits = AFProject.DistanceUnits;
         }
         LCPMergeRow mElevationMergeRow;
         LCPMergeRow mSlopeMergeRow;

@@ -166,64 +166,40 @@ namespace ArcFuels
                 case "Elevation":
                     switch (nUnits)
                     {
-                        case 1:  // meters
+                        case 0:  // meters
                             return 1.0f;
-                        case 0:  // feet
+                        case 1:  // feet
                         default:
                             return 0.3048f;    
                     }
                 case "Canopy Cover":
-                    switch (nUnits)
-                    {
-                        case 1:  // fraction
-                            return 1.0f;
-                        case 2:  // thousandths
-                            return 2.0f;
-                        case 0:  // percent
-                        default:
-                            return 0.01f;
-                    }
+                    return 1.0f;  // percent
                 case "Canopy Height":
-                    switch (nUnits)
-                    {
-                        case 3: // cm
-                            return 1.0f;
-                        case 2: // meters
-                            return 0.01f;
-                        case 1: // feet
-                            return 3.048f;
-                        case 0: // m
-                        default:
-                            return 0.03048f;
-                            
-                    }
                 case "Canopy Base Height":
                     switch (nUnits)
                     {
-                        case 3: // cm
+                        case 0: // meters
+                            return 10.0f;
+                        case 1: // meters * 10
                             return 1.0f;
-                        case 2: // meters
-                            return 0.01f;
-                        case 1: // feet
+                        case 2: // feet
                             return 3.048f;
-                        case 0: // m
+                        case 3: // feet * 10
                         default:
-                            return 0.03048f;
-
+                            return 0.3048f;
                     }
                 case "Canopy Bulk Density":
                     switch (nUnits)
                     {
-                        case 3: // g/m3
-                            return 100.0f;
                         case 0: // kg/m3
+                            return 100.0f;
+                        case 1: // kg/m3 * 100
                             return 1.0f;
-                        case 2: // g/cm3
+                        case 2: // lb/ft3
                             return 1602f;
-                        case 1: // lb/ft3
+                        case 3: // lb/ft3 * 1000
                         default:
                             return 1.602f;
-
                     }
                 default:
                     return 1.0f;  // aspect, slope

@@ -61,10 +61,10 @@ namespace ArcFuels.Tests
         /// Two stands over the grid: FID 0 covers the west column, FID 1 the two east columns and is
         /// the one selected (sel 1).
         /// </summary>
-        internal static string Stands(string dir)
+        internal static string Stands(string dir, string id = "")
         {
             string[] names = { "standid", "fml", "cc", "ch", "cbh", "cbd", "sel", "newfm", "ccmult" };
-            object[][] values = { new object[] { "1", 10, 45, 6.5, 1.2, 0.1, 0, 9, 0.5 }, new object[] { "2", 165, 70, 20.0, 4.0, 0.25, 1, 9, 0.5 } };
+            object[][] values = { new object[] { id + "1", 10, 45, 6.5, 1.2, 0.1, 0, 9, 0.5 }, new object[] { id + "2", 165, 70, 20.0, 4.0, 0.25, 1, 9, 0.5 } };
             double[] west = { 500000, 500030 }, east = { 500030, 500090 };
             NetTopologySuite.Geometries.GeometryFactory gf = new NetTopologySuite.Geometries.GeometryFactory();
             NetTopologySuite.IO.Esri.Shapefile.WriteAllFeatures(Enumerable.Range(0, 2).Select(i =>
@@ -236,40 +236,53 @@ namespace ArcFuels.Tests
         }
 
         [Fact]
-        public void MergedSourcesFillEachOtherInOrder()
+        public void MergedSourcesFillEachOtherInOrderInTheUnitsPickedForEach()
         {
-            Host host = Start(mDir, Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"));
+            Host host = Start(mDir, Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"),
+                Asc(mDir, "elevM", "1200 -9999 1200\n-9999 1200 1200"), Asc(mDir, "elevFt", "2500 2500 2500\n2500 2500 2500"),
+                Asc(mDir, "heightM", "12.5 10 15\n20 25 30"), Asc(mDir, "densityKg", "0.11 0.1 0.15\n0.2 0.25 0.3"));
             string lcp = mDir + "\\merged.lcp";
             var said = HostTests.Click(host, "BuildLCPMergeBtn", f =>
             {
                 ComboBox layer = Ctl<ComboBox>(f, "cboLayer"), source = Ctl<ComboBox>(f, "cboSource"), units = Ctl<ComboBox>(f, "cboUnits");
-                // units whose SourceList.ConversionFactor is 1, so the values pass unchanged
-                int[] unit = { 1, 0, 0, 0, 1, 3, 3, 0 };
+                // elevation meters then feet, cover percent, height meters, base height meters * 10, density kg/m^3
+                string[][] sources = { new[] { "elevM", "elevFt" }, new[] { "slope" }, new[] { "aspect" }, new[] { "fuelA", "fuelB" },
+                    new[] { "cover" }, new[] { "heightM" }, new[] { "base" }, new[] { "densityKg" } };
+                int[][] unit = { new[] { 0, 1 }, new[] { 0 }, new[] { 0 }, new[] { 0, 0 }, new[] { 0 }, new[] { 0 }, new[] { 1 }, new[] { 0 } };
                 for (int t = 0; t < 8; t++)
                 {
                     layer.SelectedIndex = t;
-                    foreach (string s in t == 3 ? new[] { "fuelA", "fuelB" } : new[] { Themes[t] })
+                    for (int k = 0; k < sources[t].Length; k++)
                     {
-                        source.SelectedItem = s;
-                        units.SelectedIndex = unit[t];
+                        source.SelectedItem = sources[t][k];
+                        units.SelectedIndex = unit[t][k];
                         Modal.Click(f, "Add");
                     }
                 }
-                layer.SelectedIndex = 5;
-                Assert.Equal(new object[] { "height (feet,  * 10)" }, Ctl<ListBox>(f, "lstSources").Items.Cast<object>());
+                layer.SelectedIndex = 0;
+                Assert.Equal(new object[] { "elevM (meters)", "elevFt (feet)" }, Ctl<ListBox>(f, "lstSources").Items.Cast<object>());
                 Output(f, lcp, "Build LCP");
                 Modal.Click(f, "Create Rasters");
                 f.Close();
-            }, f => Modal.Click(f, "OK"));
+            }, f =>
+            {
+                foreach (string u in new[] { "CH", "CBH", "CBD" }) Ctl<ComboBox>(f, "cbo" + u + "Units").SelectedIndex = 0;
+                Modal.Click(f, "OK");
+            });
             Assert.StartsWith("Success writing to file " + lcp, said.Single());
 
+            // 2500 ft is 762 m; height and base height in meters * 10, density in kg/m^3 * 100
             string fm = "1 9 3\n9 5 6";
-            Assert.Equal(Expected(Cells[0], Cells[1], Cells[2], fm, Cells[4], Cells[5], Cells[6], Cells[7]), LcpCells(File.ReadAllBytes(lcp)));
+            byte[] b = File.ReadAllBytes(lcp);
+            Assert.Equal(Expected("1200 762 1200\n762 1200 1200", Cells[1], Cells[2], fm, Cells[4], "125 100 150\n200 250 300",
+                Cells[6], "11 10 15\n20 25 30"), LcpCells(b));
+            Assert.Equal(0, BitConverter.ToInt32(b, 4204));
             string rasters = mDir + "rasters/";
             Assert.Equal(Values(fm), Grid(rasters, "FM"));
             Assert.Equal(Values(Cells[4]), Grid(rasters, "CC"));
-            Assert.Equal(Values(Cells[5]), Grid(rasters, "CH"));
-            Assert.Equal(Values(Cells[7]), Grid(rasters, "CBD"));
+            Assert.Equal(Values("12.5 10 15\n20 25 30"), Grid(rasters, "CH"));
+            Assert.Equal(Values("1 2 3\n4 5 6"), Grid(rasters, "CBH"));
+            Assert.Equal(Values("0.11 0.1 0.15\n0.2 0.25 0.3"), Grid(rasters, "CBD"));
         }
 
         [Fact]

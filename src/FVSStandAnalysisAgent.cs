@@ -31,10 +31,11 @@ namespace ArcFuels
                 float nParamMax = float.Parse(FVSOptions.PrmMax);
                 float nParamStep = float.Parse(FVSOptions.PrmStep);
                 int nRunsCompleted = 0;
-                // The float step can build up rounding error, so the final value may fall just
-                // past PrmMax and be skipped. A zero or negative step never ends the loop.
-                for (float nParam = nParamMin; nParam <= nParamMax; nParam += nParamStep)
+                // The values are counted as whole steps, so the float step cannot drift past PrmMax.
+                int nSteps = (int)((nParamMax - nParamMin) / nParamStep + 0.001f);
+                for (int i = 0; i <= nSteps; i++)
                 {
+                    float nParam = nParamMin + i * nParamStep;
                     nRunsCompleted++;
                     // From the third run on, headings are appended before the run because the
                     // first run already inserted headings for both the first and second values.

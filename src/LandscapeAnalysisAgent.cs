@@ -64,13 +64,12 @@ namespace ArcFuels
                 float nStep = float.Parse(FVSOptions.PrmStep);
                 // Counts whole steps only and truncates, e.g. min 0, max 10, step 3 gives 3 while
                 // the loop runs for 0, 3, 6 and 9; the meter gets three extra ticks of headroom.
-                int nValues = (int)((nMax - nMin) / nStep);
+                int nValues = (int)((nMax - nMin) / nStep + 0.001f);
                 mProgressMeter = new ProgressMeter();
                 mProgressMeter.Initialize("Analyze Treatments", nValues+3);
-                // Float accumulation can drift, so a max that is an exact multiple of the step may
-                // be skipped or reached; a step of zero or below never ends the loop.
-                for (float nVal = nMin; nVal <= nMax; nVal += nStep)
+                for (int i = 0; i <= nValues; i++)
                 {
+                    float nVal = nMin + i * nStep;
                     // create kcp file
                     WriteAnalysisKCPFile(nVal);
                     // create FVS key file

@@ -35,7 +35,7 @@ namespace ArcFuels
             {
                 // Left as a placeholder token rather than a concrete stand id, so one query text
                 // serves every stand added in a multi-stand run.
-                return "%stand_cn%";
+                return "'%stand_cn%'";
             }
         }
 

@@ -191,7 +191,8 @@ namespace ESRI.ArcGIS.Carto
         public int ClassCount { get; set; }
         public void set_Break(int Index, double Value) { Breaks[Index] = Value; }
         public void set_Label(int Index, string Label) { Labels[Index] = Label; }
-        public void set_Symbol(int Index, ISymbol Symbol) { Symbols[Index] = Symbol; }
+        /// <summary>Keeps its own copy of the symbol, as the host does, so the caller may reuse its object.</summary>
+        public void set_Symbol(int Index, ISymbol Symbol) { SimpleFillSymbol f = Symbol as SimpleFillSymbol; Symbols[Index] = f == null ? Symbol : new SimpleFillSymbol { Color = f.Color }; }
         public IRaster Raster { get; set; }
         public void Update() { }
     }

@@ -163,24 +163,24 @@ namespace ArcFuels.Tests
         }
 
         [Fact]
-        public void TheSweepRunsFromMinimumByStepUpToMaximum()
+        public void TheSweepRunsFromMinimumByADecimalStepUpToMaximum()
         {
             Host host = Project(mDir);
             var said = HostTests.Click(host, "TreatmentAnalysisBtn", f =>
             {
                 Ctl<TextBox>(f, "txtFVSOutputDB").Text = AFProject.OutputFolder + "keys.mdb";
-                VaryParameter(f, "40", "75", "15");
+                VaryParameter(f, "0.6", "0.8", "0.1");
                 Ctl<CheckBox>(f, "chkAppend").Checked = true;
                 Modal.Click(f, "Run FVS Analysis");
                 f.Close();
             });
             Assert.Equal(new[] { "Key file created in output folder" }, said);
-            Assert.Equal(new[] { "thin.kcp_40", "thin.kcp_55", "thin.kcp_70" }, Directory.GetFiles(mDir, "thin.kcp_*").Select(Path.GetFileName).OrderBy(n => n));
+            Assert.Equal(new[] { "thin.kcp_0.6", "thin.kcp_0.7", "thin.kcp_0.8" }, Directory.GetFiles(mDir, "thin.kcp_*").Select(Path.GetFileName).OrderBy(n => n));
             // One stand section per stand and value, each with its value and its kcp copy, then STOP.
             string[] key = File.ReadAllLines(AFProject.OutputFolder + "run.key");
-            Assert.Equal(new[] { "THINBBA2 = 40", "THINBBA2 = 40", "THINBBA2 = 55", "THINBBA2 = 55", "THINBBA2 = 70", "THINBBA2 = 70" },
+            Assert.Equal(new[] { "THINBBA2 = 0.6", "THINBBA2 = 0.6", "THINBBA2 = 0.7", "THINBBA2 = 0.7", "THINBBA2 = 0.8", "THINBBA2 = 0.8" },
                 key.Where(l => l.StartsWith("THINBBA2")));
-            Assert.Equal(new[] { "_40", "_40", "_55", "_55", "_70", "_70" }, key.Where(l => l.Contains("thin.kcp_")).Select(l => l.Substring(l.Length - 3)));
+            Assert.Equal(new[] { "0.6", "0.6", "0.7", "0.7", "0.8", "0.8" }, key.Where(l => l.Contains("thin.kcp_")).Select(l => l.Substring(l.Length - 3)));
             Assert.Equal("STOP", key.Last());
         }
 

@@ -35,14 +35,14 @@ namespace ArcFuels.Tests
         }
 
         /// <summary>The landscape's stands on the map (LcpTests), with the FVS project's stands renumbered 1 and 2 to match.</summary>
-        Host Landscape()
+        Host Landscape(string id = "")
         {
             LcpTests.Reset();
-            Host host = LcpTests.Start(mDir, LcpTests.Stands(mDir));
+            Host host = LcpTests.Start(mDir, LcpTests.Stands(mDir, id));
             AnalysisTests.FvsProject(mDir);
             DataServer ds = new DataServer();
             ds.MakeConnection(AFProject.FVSInputDB);
-            foreach (string t in new[] { "Stands", "Trees" }) Assert.True(ds.ExecuteSQL("UPDATE " + t + " SET Stand_ID = SUBSTR(Stand_ID, 2)"));
+            foreach (string t in new[] { "Stands", "Trees" }) Assert.True(ds.ExecuteSQL("UPDATE " + t + " SET Stand_ID = '" + id + "' || SUBSTR(Stand_ID, 2)"));
             AFProject.StandShapefile = "stands"; AFProject.StandIDAttribute = "standid";
             return host;
         }
@@ -173,13 +173,13 @@ namespace ArcFuels.Tests
         }
 
         [Fact]
-        public void LandscapePpeRunsTheSelectedStandsIntoTheDatabase()
+        public void LandscapePpeRunsTheSelectedTextIdStandsIntoTheDatabase()
         {
-            Host host = Landscape();
+            Host host = Landscape("S");
             // stand 2's prescription is in the stand table's Rx field, chosen through SelectRxFields
             DataServer ds = new DataServer();
             ds.MakeConnection(AFProject.FVSInputDB);
-            Assert.True(ds.ExecuteSQL("ALTER TABLE Stands ADD COLUMN Rx TEXT") && ds.ExecuteSQL("UPDATE Stands SET Rx = 'thin.kcp' WHERE Stand_ID = '2'"));
+            Assert.True(ds.ExecuteSQL("ALTER TABLE Stands ADD COLUMN Rx TEXT") && ds.ExecuteSQL("UPDATE Stands SET Rx = 'thin.kcp' WHERE Stand_ID = 'S2'"));
             AFProject.KcpList = new List<string>();
             // PPE reads the input database (named after its last backslash) and the kcp files from the output folder
             AFProject.FVSInputDB = mDir + "\\in.mdb";
@@ -192,8 +192,8 @@ namespace ArcFuels.Tests
                 Ctl<RadioButton>(f, "optSelected").Checked = true;
                 Modal.Click(f, "Add/Change Fields");
             }, f => { Ctl<ListBox>(f, "lstFields").SelectedItem = "Rx"; Modal.Click(f, ">"); Modal.Click(f, "OK"); }));
-            // only stand 2, thinned to 60 by its prescription in its first year
-            Assert.Equal(new[] { "2 2010 60", "2 2020 ", "2 2030 " },
+            // only stand S2, thinned to 60 by its prescription in its first year
+            Assert.Equal(new[] { "S2 2010 60", "S2 2020 ", "S2 2030 " },
                 Rows(db, "SELECT StandID, Year, CASE WHEN Year = 2010 THEN ROUND(ATBA, 2) ELSE '' END FROM FVS_Summary ORDER BY Year"));
         }
 

@@ -33,6 +33,8 @@ namespace ArcMapHost
         private readonly Panel mMap = new Panel { Dock = DockStyle.Fill, BackColor = Color.White, BorderStyle = BorderStyle.FixedSingle };
         private Command mActiveTool;
         private ToolStripButton mToolButton;
+        // every window the add-in has shown, oldest first
+        private readonly List<Form> mShown = new List<Form>();
 
         public HostWindow(Host host)
         {
@@ -54,6 +56,15 @@ namespace ArcMapHost
             host.Document.Map.Changed += (s, e) => ShowLayers();
             host.Document.ContentsChanged += (s, e) => ShowLayers();
             FormClosing += (s, e) => mHost.Save();
+            // The add-in leaves its closed windows to the garbage collector; under Mono a window
+            // finalized at exit lays out its owner, whose fonts are gone, and the process fails.
+            // The host keeps each one it sees and disposes them, newest first, once it has closed.
+            Application.Idle += KeepShown;
+            FormClosed += (s, e) =>
+            {
+                Application.Idle -= KeepShown;
+                for (int i = mShown.Count - 1; i >= 0; i--) mShown[i].Dispose();
+            };
             FitDevice();
             ShowLayers();
         }
@@ -76,6 +87,12 @@ namespace ArcMapHost
                 if (!b.Checked) return;
             }
             Run(() => mHost.Click(c));
+        }
+
+        private void KeepShown(object sender, EventArgs e)
+        {
+            foreach (Form f in Application.OpenForms)
+                if (f != this && !mShown.Contains(f)) mShown.Add(f);
         }
 
         private static void Run(Action action)

@@ -34,7 +34,7 @@ namespace ArcFuels.Tests
             return File.Exists(path);
         }
 
-        /// <summary>The landscape's stands on the map (LcpTests), with the FVS project's stands renumbered 1 and 2 to match.</summary>
+        /// <summary>The landscape's stands on the map (LcpTests), with the FVS project's stands renamed id + 1 and id + 2 to match.</summary>
         Host Landscape(string id = "")
         {
             LcpTests.Reset();

@@ -118,13 +118,13 @@ namespace FVSStandIn
             Out.WriteLine("NOTE: " + msg);
         }
 
-        // Windows path -> this system's (backslashes, drive letter).
+        // Windows path -> this system's: backslashes become slashes; a drive letter stays, so C:\a names
+        // the folder C:/a under the current folder, as it does for the add-in and the other stand-ins.
         internal static string MapPath(string p)
         {
             p = p.Trim();
             if (Path.DirectorySeparatorChar == '\\') return p;
-            p = p.Replace('\\', '/');
-            return p.Length >= 2 && p[1] == ':' && char.IsLetter(p[0]) ? p.Substring(2) : p;
+            return p.Replace('\\', '/');
         }
 
         // An input file: as given (relative to the current folder), else beside the keyword file.

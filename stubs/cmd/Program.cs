@@ -167,11 +167,11 @@ static class Cmd
         return a.Length > 0 && a.IndexOfAny(new[] { ' ', '\t', '"' }) < 0 ? a : "\"" + a.Replace("\"", "\\\"") + "\"";
     }
 
-    // Windows path -> this system's: backslashes become slashes and a drive letter is dropped.
+    // Windows path -> this system's: backslashes become slashes; a drive letter stays, so C:\a names
+    // the folder C:/a under the current folder, as it does for the add-in and the other stand-ins.
     static string MapPath(string p)
     {
         if (Path.DirectorySeparatorChar == '\\') return p;
-        p = p.Replace('\\', '/');
-        return p.Length >= 2 && p[1] == ':' && char.IsLetter(p[0]) ? p.Substring(2) : p;
+        return p.Replace('\\', '/');
     }
 }

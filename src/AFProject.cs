@@ -460,7 +460,7 @@ namespace ArcFuels
                 string field = GetSetting("PostFireFMField");
                 if (field == "")
                 {
-                    return "posttreatfuelmodel";
+                    return "postfirefuelmodel";
                 }
                 else
                 {

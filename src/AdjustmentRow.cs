@@ -107,6 +107,11 @@ namespace ArcFuels
             catch 
             {
                 MessageBox.Show("Error creating PixelBlock\n");
+                if (mCells != null)
+                {
+                    for (int i = 0; i < mCells.Length; i++)
+                        if (mCells[i] == 0) mCells[i] = -1;
+                }
             }
                
         }

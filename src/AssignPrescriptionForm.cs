@@ -131,11 +131,11 @@ namespace ArcFuels {
                 txtCompareAsc.Text = "";
             } else {
                 // Drops the first three characters of the layer name, so a layer "tomA" gives
-                // "CmpA.txt" and "CmpA.asc"; a non-empty name under three characters would throw.
+                // "CmpA.txt" and "CmpA.asc"; a name under three characters gives "Cmp.txt".
                 txtCompareTxt.Text = AFProject.OutputFolder + "Cmp" + 
-                    cboTOMLayer.Text.Substring(3) + ".txt";
+                    cboTOMLayer.Text.Substring(Math.Min(3, cboTOMLayer.Text.Length)) + ".txt";
                 txtCompareAsc.Text = AFProject.OutputFolder + "Cmp" +
-                    cboTOMLayer.Text.Substring(3) + ".asc";
+                    cboTOMLayer.Text.Substring(Math.Min(3, cboTOMLayer.Text.Length)) + ".asc";
             }
         }
 

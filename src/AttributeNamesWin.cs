@@ -194,6 +194,7 @@ namespace ArcFuels
                 txtExpected.Text.Contains(" ") || txtConditional.Text.Contains(" "))
             {
                 MessageBox.Show("Attribute names must be 10 characters or less with no spaces.");
+                this.DialogResult = DialogResult.None;
             }
             else
             {

@@ -173,6 +173,7 @@ namespace ArcFuels
         protected virtual void MakeLookupTable(IFeatureClass shp)
         {
             
+            mLookupTable.Clear();
             IFields flds = shp.Fields;
             int fidField = flds.FindField("FID");
             if (fidField == -1)
@@ -267,8 +268,8 @@ namespace ArcFuels
             }
         }
         /// <summary>
-        /// The file geodatabase variant; it takes the ID raster's NoData value because no origin or
-        /// size is given here.
+        /// The file geodatabase variant; it takes the ID raster's origin, the cell size and the ID
+        /// raster's NoData value.
         /// </summary>
         protected IRasterDataset CreateGdbRaster(string sName, string fldr, IRaster ras)
         {
@@ -291,6 +292,10 @@ namespace ArcFuels
                 }
                 IRasterWorkspaceEx tWorkspace = OpenGdbRasterWorkspace(fldr);
                 IRasterStorageDef rasterStorageDef = new RasterStorageDefClass();
+                rasterStorageDef.Origin = tPoint;
+                IPnt tCellSize = new ESRI.ArcGIS.Geodatabase.PntClass();
+                tCellSize.SetCoords(mCellSize, mCellSize);
+                rasterStorageDef.CellSize = tCellSize;
                 IRasterDef rasterDef = new RasterDefClass();
                 rasterDef.SpatialReference = new UnknownCoordinateSystemClass();
 

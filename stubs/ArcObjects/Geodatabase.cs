@@ -18,7 +18,11 @@ namespace ESRI.ArcGIS.Geodatabase
     public interface IGeometryDef { }
     public interface IObjectClass { }
     public interface IQueryFilter { }
-    public interface IRasterStorageDef { }
+    public interface IRasterStorageDef
+    {
+        IPoint Origin { get; set; }
+        IPnt CellSize { get; set; }
+    }
     public interface IRelationshipClass { }
     public interface IRow { }
     public interface IXYEventProperties { }
@@ -230,7 +234,11 @@ namespace ESRI.ArcGIS.Geodatabase
         public ISpatialReference SpatialReference { get; set; }
     }
 
-    public class RasterStorageDefClass : IRasterStorageDef { }
+    public class RasterStorageDefClass : IRasterStorageDef
+    {
+        public IPoint Origin { get; set; }
+        public IPnt CellSize { get; set; }
+    }
 
     public class XYEvent2FieldsPropertiesClass : IXYEvent2FieldsProperties
     {

@@ -126,10 +126,11 @@ namespace ESRI.ArcGIS.DataSourcesRaster
             return Add(Name, g);
         }
 
-        /// <summary>A geodatabase raster starts empty and takes its size from what is written.</summary>
+        /// <summary>A geodatabase raster starts empty at the storage origin (lower left) and takes its size from what is written.</summary>
         public IRasterDataset CreateRasterDataset(string Name, int numBands, rstPixelType PixelType, IRasterStorageDef storageDef, string configKeyword, IRasterDef rasterDef, IGeometryDef geometryDef)
         {
-            return CreateRasterDataset(Name, "GRID", new PointClass(), 0, 0, 1, 1, numBands, PixelType, rasterDef == null ? null : ((RasterDefClass)rasterDef).SpatialReference, true);
+            double cellSize = storageDef.CellSize == null ? 1 : storageDef.CellSize.X;
+            return CreateRasterDataset(Name, "GRID", storageDef.Origin ?? new PointClass(), 0, 0, cellSize, cellSize, numBands, PixelType, rasterDef == null ? null : ((RasterDefClass)rasterDef).SpatialReference, true);
         }
 
     }

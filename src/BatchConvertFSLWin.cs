@@ -87,6 +87,7 @@ namespace ArcFuels
         private void txtSourceFolder_TextChanged(object sender, EventArgs e)
         {
             lstFiles.Items.Clear();
+            if (txtSourceFolder.Text.Trim() == "") return;
             DirectoryInfo folder = new DirectoryInfo(txtSourceFolder.Text);
 
             if (folder.Exists)
@@ -173,7 +174,9 @@ namespace ArcFuels
         private void btnConvert_Click(object sender, EventArgs e)
         {
             // Ensure terminal slash
+            txtSourceFolder.TextChanged -= txtSourceFolder_TextChanged;
             if (!txtSourceFolder.Text.EndsWith("\\")) txtSourceFolder.Text += "\\";
+            txtSourceFolder.TextChanged += txtSourceFolder_TextChanged;
             // Later code builds paths by joining folder and file name directly, so both folders
             // need a trailing backslash.
             if (!txtTargetFolder.Text.EndsWith("\\")) txtTargetFolder.Text += "\\";            
@@ -330,10 +333,16 @@ namespace ArcFuels
                            }
                            else
                            {
-                               // The return value is ignored, so a failed geodatabase write still
-                               // counts as converted.
-                               ConvertToGeodatabase(sName);
-                               nGood++;
+                               // A failed geodatabase write counts as not converted.
+                               if (ConvertToGeodatabase(sName))
+                               {
+                                   nGood++;
+                               }
+                               else
+                               {
+                                   sMsg += sName + " could not be converted\n";
+                                   nBad++;
+                               }
                            }
                        }
                        else // shapefiles are target
@@ -345,8 +354,15 @@ namespace ArcFuels
                            }
                            else
                            {
-                               ConvertToSeparateItems(sName);        
-                               nGood++;
+                               if (ConvertToSeparateItems(sName))
+                               {
+                                   nGood++;
+                               }
+                               else
+                               {
+                                   sMsg += sName + " could not be converted\n";
+                                   nBad++;
+                               }
                            }
                        }
                     }
@@ -455,6 +471,7 @@ namespace ArcFuels
         private bool ConvertToGeodatabase(string inFilename)
         {
             bool bSuccess = true;
+            Utils.EnsureFolderExists(mShapefileFolder);
 
             string sDir = txtSourceFolder.Text;
             string shapeName = Utils.NewTempShapefileName;
@@ -477,7 +494,7 @@ namespace ArcFuels
                     }
 
                     // Deletes the temp folder that EnsureValidTargets created. The next file in
-                    // the same batch needs that folder again.
+                    // the same batch makes it again.
                     Utils.ClearTempFolder();
                     Utils.DeleteTempFolder();
                     return true;
@@ -487,10 +504,10 @@ namespace ArcFuels
         }
 
         /// <summary>
-        /// Writes the shapefile straight into the target folder, named mFCName. Nothing is reported
-        /// back if the conversion fails.
+        /// Writes the shapefile straight into the target folder, named mFCName, and tells whether
+        /// the conversion succeeded.
         /// </summary>
-        private void ConvertToSeparateItems(string inFilename)
+        private bool ConvertToSeparateItems(string inFilename)
         {
             if (Utils.ConvertXYFile(txtSourceFolder.Text, inFilename, txtTargetFolder.Text, mFCName,
                 RiskOptions.XHeader, RiskOptions.YHeader, mSpatialRef))
@@ -499,7 +516,9 @@ namespace ArcFuels
                     {
                         Utils.CreateLayerFromShapefile(txtTargetFolder.Text, mFCName, "Conversion Results");
                     }                
+                return true;
             }
+            return false;
         }
 
         #endregion

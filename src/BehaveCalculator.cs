@@ -205,8 +205,8 @@ namespace ArcFuels
             FindMoistureOfExtinctionOfLiveFuels();
             GetWeightedAverages();
 
-            // sum1, sum2 and SUM3 are only added to in GetWeightedAverages and are never reset
-            // here, so a second run on the same instance piles onto the totals from earlier runs.
+            // sum1, sum2 and SUM3 are reset and then added to in GetWeightedAverages, so each run
+            // on the same instance starts its totals from zero.
             A = sum1 / Depth;
             beta = sum2 / Depth;
             betaop = 3.348 / Math.Pow(sigma,0.8189);
@@ -375,6 +375,9 @@ namespace ArcFuels
             }
 
             sigma = 0.0;
+            sum1 = 0.0;
+            sum2 = 0.0;
+            SUM3 = 0.0;
 
             for (int CategoryIdx = 1; CategoryIdx <= MAX_Categories; CategoryIdx++)
                 if (CategoryIdx == DEAD || TotalLiveLoad() > 0)

@@ -170,6 +170,7 @@ namespace ArcFuels
                 // the source chosen in SetupForm.
                 if (UIMode.bUserMode)
                 {
+                    AFProject.StandShapefile = this.cboStandShapefile.Text;
                     this.optStandShapefile.Checked = true;
                 }
             }

@@ -85,6 +85,7 @@ namespace ArcFuels
 				using (StreamReader st = new StreamReader(txtFilePath.Text)) 
 				{
 					string[] parts;
+					mAddFSimHeader = false;
 					string header = st.ReadLine();
 					if (header.Contains("XStart") && header.Contains("YStart"))
 					{

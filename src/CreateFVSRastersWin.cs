@@ -91,15 +91,17 @@ namespace ArcFuels
             // The folder is normalised before validation because the conflict checks receive the
             // folder text as given. Without the trailing backslash, the folder and raster name
             // would not form a proper path.
-            if (!txtFolder.Text.EndsWith("\\"))
+            if (txtFolder.Text != "" && !txtFolder.Text.EndsWith("\\"))
                 txtFolder.Text = txtFolder.Text + "\\";
-            // btnOK has DialogResult.OK, so a modal dialog may close even when validation fails
-            // and nothing is built.
             if (bValidInputs())
             {
                 RastersFromFVSAgent theAgent = new RastersFromFVSAgent();
                 theAgent.MakeRasters();
                 Close();
+            }
+            else
+            {
+                this.DialogResult = DialogResult.None;
             }
         }
 

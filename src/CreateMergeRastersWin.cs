@@ -134,7 +134,7 @@ namespace ArcFuels
         {
             // The trailing backslash is added before validation, so the conflict checks and
             // RastersFolder get a well-formed folder path through TextChanged.
-            if (!txtFolder.Text.EndsWith("\\"))
+            if (txtFolder.Text != "" && !txtFolder.Text.EndsWith("\\"))
             {
                 txtFolder.Text = txtFolder.Text + "\\";
             }
@@ -144,6 +144,10 @@ namespace ArcFuels
                 RastersbyMergingAgent mAgent = new RastersbyMergingAgent();
                 mAgent.MakeRasters();
                 this.Close();
+            }
+            else
+            {
+                this.DialogResult = DialogResult.None;
             }
         }
         /// <summary>

@@ -57,6 +57,11 @@ namespace ArcFuels
                 cboSpatialRef.SelectedItem = LCPOptions.SpatialRef.Name;
             }
 
+            chkIntCC.Checked = RasterOptions.bCCInteger;
+            chkIntCH.Checked = RasterOptions.bCHInteger;
+            chkIntCBH.Checked = RasterOptions.bCBHInteger;
+            chkIntCBD.Checked = RasterOptions.bCBDInteger;
+
             UIMode.EndDisplayMode();
         }
 
@@ -99,8 +104,7 @@ namespace ArcFuels
         }
 
         /// <summary>
-        /// Only CC starts checked in the designer. The other flags keep whatever RasterOptions held
-        /// until their box is toggled.
+        /// SetupForm checks each box from RasterOptions, and toggling a box updates its flag.
         /// </summary>
         private void chkIntCC_CheckedChanged(object sender, EventArgs e)
         {
@@ -137,7 +141,7 @@ namespace ArcFuels
             // A trailing backslash is added before validation because FileConflictMsg and the
             // agent combine folder and name by plain concatenation. For example, "C:\out" becomes
             // "C:\out\", and setting Text also updates RasterOptions.RastersFolder.
-            if (!txtFolder.Text.EndsWith("\\"))
+            if (txtFolder.Text != "" && !txtFolder.Text.EndsWith("\\"))
             {
                 txtFolder.Text = txtFolder.Text + "\\";
             }
@@ -149,6 +153,10 @@ namespace ArcFuels
                 RastersFromRastersAgent agent = new RastersFromRastersAgent();
                 agent.MakeRasters();
                 this.Close();
+            }
+            else
+            {
+                this.DialogResult = DialogResult.None;
             }
         }
 

@@ -251,7 +251,7 @@ namespace ArcFuels
 
         /// <summary>
         /// Returns null after showing a message if the query fails. If the fill fails, the
-        /// connection is left open.
+        /// connection is closed.
         /// </summary>
         internal DataTable GetSelectedData(string sql)
         {
@@ -266,6 +266,7 @@ namespace ArcFuels
             }
             catch
             {
+                if (mConn != null) mConn.Close();
                 MessageBox.Show("Unable to read data");
                 return null;
             }

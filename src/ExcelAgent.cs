@@ -97,6 +97,7 @@ namespace ArcFuels
             // the path given at create or open time.
             mWorkbook.Close(true, mPath, System.Reflection.Missing.Value);
             System.Runtime.InteropServices.Marshal.ReleaseComObject(mWorkbook);
+            mWorkbook = null;
         }
 
         //close and leave open
@@ -107,15 +108,18 @@ namespace ArcFuels
             mWorkbook.Save();
             mWorkbook.Close(false, System.Reflection.Missing.Value, System.Reflection.Missing.Value);
             System.Runtime.InteropServices.Marshal.ReleaseComObject(mWorkbook);
+            mWorkbook = null;
         }
 
         //release objects and get out
         internal void Quit()
         {
             mApp.Quit();
-            // mWorkbook is released here as well, so calling Quit after SaveSpreadsheet or
-            // CloseSpreadsheet releases it a second time.
-            System.Runtime.InteropServices.Marshal.ReleaseComObject(mWorkbook);
+            // mWorkbook is released here only if SaveSpreadsheet or CloseSpreadsheet has not
+            // already released it.
+            if (mWorkbook != null)
+                System.Runtime.InteropServices.Marshal.ReleaseComObject(mWorkbook);
+            mWorkbook = null;
             System.Runtime.InteropServices.Marshal.ReleaseComObject(mApp);
         }
 

@@ -31,6 +31,7 @@ namespace ArcFuels
         /// </summary>
         float mCFLmax = float.MinValue;
         float mCFLsum = 0;
+        int mCFLsumCount = 0;
 
         /// <summary>
         /// Sets the group array sizes
@@ -99,6 +100,7 @@ namespace ArcFuels
             // rows where that value is greater than 0.
             if (bpFloat > 0)
             {
+                mCFLsumCount++;
                 if (mCFLrow < mCFLmin) mCFLmin = mCFLrow;
                 if (mCFLrow > mCFLmax) mCFLmax = mCFLrow;
                 mCFLsum += mCFLrow;
@@ -147,6 +149,7 @@ namespace ArcFuels
             }
             if (bpFloat > 0)
             {
+                mCFLsumCount++;
                 if (mCFLrow < mCFLmin) mCFLmin = mCFLrow;
                 if (mCFLrow > mCFLmax) mCFLmax = mCFLrow;
                 mCFLsum += mCFLrow;
@@ -202,10 +205,10 @@ namespace ArcFuels
         {
             get
             {
-                if (mCFLCount == 0)
+                if (mCFLsumCount == 0)
                     return 0;
                 else
-                    return mCFLsum / mCFLCount;
+                    return mCFLsum / mCFLsumCount;
             }
         }
     }

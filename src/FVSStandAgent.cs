@@ -116,7 +116,7 @@ namespace ArcFuels
                Utils.OpenIfFound(AFProject.ExcelPath, FVSOptions.SSPathName);
             }
             if (FVSOptions.bFVStoSVS)
-                Interaction.Shell(AFProject.SVSPath + " /N "+ AFProject.OutputFolder + CurrentCell.StandID + "_index.svs", AppWinStyle.NormalFocus);
+                Interaction.Shell("\"" + AFProject.SVSPath + "\" /N \"" + AFProject.OutputFolder + CurrentCell.StandID + "_index.svs\"", AppWinStyle.NormalFocus);
             if (FVSOptions.bNexus)
             {
                 NexusAgent nexus = new NexusAgent();

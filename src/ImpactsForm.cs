@@ -765,7 +765,7 @@ namespace ArcFuels
                 {
                     IntersectLayers();
                     // An empty name means the user cancelled the name conflict prompt, and
-                    // ShapeTable is left as it was.
+                    // nothing is calculated.
                     if (txtTargetName.Text != "")
                     {
                         try
@@ -779,6 +779,10 @@ namespace ArcFuels
                             RiskOptions.ShapeTable = null;
                             MessageBox.Show("Unable to use intersect layer");
                         }
+                    }
+                    else
+                    {
+                        return;
                     }
                 }
                 // Stops here if no FLP layer was accepted or the intersect layer could not be
@@ -1101,7 +1105,7 @@ namespace ArcFuels
                     // Expected impact blends the two outcomes: the conditional impact times the
                     // burn probability, plus the no-fire value (category 0) times (1 - BP). For
                     // example, BP 0.02, conditional 50 and no-fire 60 give 1 + 58.8 = 59.8.
-                    pFeature.set_Value(eIdx[i], totalImpacts[i] * float.Parse(pFeature.get_Value(bpIdx).ToString()) + impact * fil); 
+                    pFeature.set_Value(eIdx[i], totalImpacts[i] * GetFeatureValue(bpIdx, pFeature) + impact * fil); 
 
                 }
                 pCursor.UpdateFeature(pFeature);

@@ -263,8 +263,8 @@ namespace ArcFuels
             {
                 // Aspect and slope terms for the regression, computed exactly as written here and
                 // fed to fpdf below.
-                double caspo = Math.Cos((asp / 6.29)) * Math.Sin(slp) / 6.29 / Math.Cos(slp) / 6.29;
-                double saspo = Math.Sin((asp / 6.29)) * Math.Sin(slp) / 6.29 / Math.Cos(slp) / 6.29;
+                double caspo = Math.Cos((asp * Math.PI / 180)) * Math.Sin(slp * Math.PI / 180) / Math.Cos(slp * Math.PI / 180);
+                double saspo = Math.Sin((asp * Math.PI / 180)) * Math.Sin(slp * Math.PI / 180) / Math.Cos(slp * Math.PI / 180);
 
                 float rdfgf2 = (GF_ATPA + DF_ATPA) / TOT_ATPA * 100;
                 slopeposition = 1;

@@ -80,6 +80,7 @@ namespace ArcFuels
             {
                 lblYear.Visible = false;
                 cboYear.Visible = false;
+                FVSOptions.JoinYear = "";
             }
         }
        

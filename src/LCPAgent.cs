@@ -71,8 +71,8 @@ namespace ArcFuels
                         bOK = WriteRowToLCP(wrt);
 
                     Application.DoEvents();
-                    // On cancel the return leaves the mask shifted to the last band read and
-                    // writes no header; finally still closes the meter.
+                    // On cancel the return writes no header; finally still restores the mask
+                    // extent and closes the meter.
                     if (mProgressMeter.bCancel)
                         return;
                     mProgressMeter.PerformStep();
@@ -100,6 +100,8 @@ namespace ArcFuels
             }
             finally
             {
+                RasterMask.North = north;
+                RasterMask.South = south;
                 mProgressMeter.Close();
             }
 
@@ -118,8 +120,7 @@ namespace ArcFuels
 
         /// <summary>
         /// Elevation, slope and aspect are set up in that order; each later one is tried only if
-        /// the earlier one succeeded. An exception shows a message and leaves bResult as it was, so
-        /// a failed first layer returns false.
+        /// the earlier one succeeded. An exception shows a message and returns false.
         /// </summary>
         protected bool SetupTopoRows()
         {
@@ -150,6 +151,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(errMsg + "Slope data object.", "Error");
+                    bResult = false;
                 }
             }
             if (bResult)
@@ -162,6 +164,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(errMsg + "Aspect data object.", "Error");
+                    bResult = false;
                 }
             }
             return bResult;

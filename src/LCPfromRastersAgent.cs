@@ -154,6 +154,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(messString + "Fuel Model data object.", "Error");
+                    bResult = false;
                 }
             }
             if (bResult)
@@ -167,6 +168,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(messString + "Canopy Cover data object.", "Error");
+                    bResult = false;
                 }
             }
             if (bResult)
@@ -180,6 +182,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(messString + "Canopy Height data object.", "Error");
+                    bResult = false;
                 }
             }
             if (bResult)
@@ -193,6 +196,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(messString + "CBH data object.", "Error");
+                    bResult = false;
                 }
             }
             if (bResult)
@@ -206,6 +210,7 @@ namespace ArcFuels
                 catch
                 {
                     MessageBox.Show(messString + "CBD data object.", "Error");
+                    bResult = false;
                 }
             }
             // Treatments are applied only after every layer has loaded, because each substitution

@@ -676,6 +676,8 @@ namespace ArcFuels
             chkOverridePretreatFM.Checked = FVSOptions.bOverrideFMpre;
             chkOverridePostCutFM.Checked = FVSOptions.bOverrideFMcut;
             chkOverridePostFireFM.Checked = FVSOptions.bOverrideFMfire;
+            txtPriority.Text = FVSOptions.Priority;
+            txtProportion.Text = FVSOptions.Proportion;
 
             txtOutputFolder.Text = AFProject.OutputFolder;
             txtScenario.Text = AFProject.Scenario;
@@ -686,6 +688,7 @@ namespace ArcFuels
             chkOverwriteDB.Checked = FVSOptions.bOverwriteDB;
             chkSuppressFFE.Checked = FVSOptions.bSuppressFFE;
             chkCarbon.Checked = FVSOptions.bCarbonReports;
+            txtFVSOutputDB.Text = FVSOptions.FVSOutputDB;
 
             UIMode.EndDisplayMode();
         }

@@ -93,9 +93,10 @@ namespace ArcFuels
             IRasterBand rBand = collection.Item(0);
             mRasterProps = (IRasterProps)rBand;
             mEnvelope = mRasterProps.Extent;
-            // A layer that does not vertically overlap the mask row is skipped and leaves no trace
+            // A layer that does not overlap the mask row is skipped and leaves no trace
             // in mCells.
-            if (mEnvelope.LowerLeft.Y <= RasterMask.North && mEnvelope.UpperLeft.Y >= RasterMask.South)  //first check to see if layer overlaps row
+            if (mEnvelope.LowerLeft.Y <= RasterMask.North && mEnvelope.UpperLeft.Y >= RasterMask.South &&
+                mEnvelope.LowerLeft.X < RasterMask.East && mEnvelope.LowerRight.X > RasterMask.West)  //first check to see if layer overlaps row
             {
                 mBlock = NewBlock(rBand);
                 ReadLayerData();

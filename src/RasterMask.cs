@@ -321,10 +321,10 @@ namespace ArcFuels
         }
         internal static void UseLayerAsMask(string sName)
         {
-            // bMask is set even when the named raster is not found, and in that case mCells is
+            // bMask is set only when the named raster is found; otherwise mCells is
             // left as it was.
-            bMask = true;
             IRaster ras = Utils.GetRasterByName(sName);
+            bMask = ras != null;
             if (ras != null)
             {
                 IRasterBandCollection rasBndCol = (IRasterBandCollection)ras;
@@ -363,7 +363,7 @@ namespace ArcFuels
             }
             else
             {
-                NODATA = (double)pRasterProps.NoDataValue;
+                NODATA = Convert.ToDouble(pRasterProps.NoDataValue);
             }
             object val;
             // Indexed from 1: row r and column c read pixel (c-1, r-1). A null value or one equal
@@ -379,7 +379,7 @@ namespace ArcFuels
                     {
                         mCells[r, c] = false;
                     }
-                    else if ((double)val == NODATA)
+                    else if (Convert.ToDouble(val) == NODATA)
                     {
                         mCells[r, c] = false;
                     }

@@ -29,39 +29,39 @@ namespace ArcFuels
 
             // Use the fuel model raster if selected, otherwise
             // the fuel model field
-            SetFMParameters();
+            bool bSuccess = SetFMParameters();
 
             // The fuel model raster is always written as integer.
-            bool bSuccess = MakeRaster(RasterOptions.FMRasterName, true);
+            bSuccess = bSuccess && MakeRaster(RasterOptions.FMRasterName, true);
 
             // If there is a problem, stop.  Otherwise
             // make the remaining rasters
             if (bSuccess)
             {
-                SetParameters(AFProject.CCField);
-                bSuccess = MakeRaster(RasterOptions.CCRasterName, 
+                bSuccess = SetParameters(AFProject.CCField);
+                bSuccess = bSuccess && MakeRaster(RasterOptions.CCRasterName, 
                     RasterOptions.bCCInteger);
             }
 
             if (bSuccess)
             {
-                SetParameters(AFProject.CHField);
-                bSuccess = MakeRaster(RasterOptions.CHRasterName, 
+                bSuccess = SetParameters(AFProject.CHField);
+                bSuccess = bSuccess && MakeRaster(RasterOptions.CHRasterName, 
                     RasterOptions.bCHInteger);
                 
             }
 
             if (bSuccess)
             {
-                SetParameters(AFProject.CBHField);
-                bSuccess = MakeRaster(RasterOptions.CBHRasterName, 
+                bSuccess = SetParameters(AFProject.CBHField);
+                bSuccess = bSuccess && MakeRaster(RasterOptions.CBHRasterName, 
                     RasterOptions.bCBHInteger);
             }
             
             if (bSuccess)
             {
-                SetParameters(AFProject.CBDField);
-                bSuccess = MakeRaster(RasterOptions.CBDRasterName, 
+                bSuccess = SetParameters(AFProject.CBDField);
+                bSuccess = bSuccess && MakeRaster(RasterOptions.CBDRasterName, 
                     RasterOptions.bCBDInteger);
             }
 

@@ -21,39 +21,38 @@ namespace ArcFuels
             SaveMaskValues();
 
             // Fuel model raster.
-            SetParameters(LCPOptions.FMIndex);
+            bool bOK = SetParameters(LCPOptions.FMIndex);
             // The fuel model raster is always written as integer. Each later raster is made only
             // if every earlier one succeeded.
-            bool bOK = MakeRaster(RasterOptions.FMRasterName, true);
+            bOK = bOK && MakeRaster(RasterOptions.FMRasterName, true);
 
             // Canopy Cover raster.
             if (bOK)
             {
-                // The return value of SetParameters is ignored, so a failed stand setup still goes
-                // on to MakeRaster.
-                SetParameters(LCPOptions.CCIndex);
-                bOK = MakeRaster(RasterOptions.CCRasterName, RasterOptions.bCCInteger);
+                // A failed stand setup in SetParameters skips MakeRaster.
+                bOK = SetParameters(LCPOptions.CCIndex);
+                bOK = bOK && MakeRaster(RasterOptions.CCRasterName, RasterOptions.bCCInteger);
             }
 
             // Canopy Height raster.
             if (bOK)
             {
-                SetParameters(LCPOptions.CHIndex);
-                bOK = MakeRaster(RasterOptions.CHRasterName, RasterOptions.bCHInteger);
+                bOK = SetParameters(LCPOptions.CHIndex);
+                bOK = bOK && MakeRaster(RasterOptions.CHRasterName, RasterOptions.bCHInteger);
             }
 
             // Crown Base Height raster.
             if (bOK)
             {
-                SetParameters(LCPOptions.CBHIndex);
-                bOK = MakeRaster(RasterOptions.CBHRasterName, RasterOptions.bCBHInteger);
+                bOK = SetParameters(LCPOptions.CBHIndex);
+                bOK = bOK && MakeRaster(RasterOptions.CBHRasterName, RasterOptions.bCBHInteger);
             }
 
             // Crown Bulk Density raster.
             if (bOK)
             {
-                SetParameters(LCPOptions.CBDIndex);
-                bOK = MakeRaster(RasterOptions.CBDRasterName, RasterOptions.bCBDInteger);
+                bOK = SetParameters(LCPOptions.CBDIndex);
+                bOK = bOK && MakeRaster(RasterOptions.CBDRasterName, RasterOptions.bCBDInteger);
             }
 
             mProgressMeter.Close();

@@ -117,6 +117,7 @@ namespace ArcFuels
             {
                 try
                 {
+                    if (!txtFolder.Text.EndsWith("\\")) txtFolder.Text += "\\";
                     Utils.EnsureFolderExists(txtFolder.Text);
                     // An empty name ends the click with no raster made and no further message from
                     // this method.
@@ -151,8 +152,7 @@ namespace ArcFuels
                         if (aRaster != null)
                         {
                             // The path is the folder text joined straight onto the name, so the
-                            // folder text must end with a separator, as the default set in
-                            // SetupForm does.
+                            // folder text ends with the separator added above.
                             mRasterLayer = Utils.CreateLayerFromRaster(txtFolder.Text + rasName, "Risk Results");
                         }  
                         else

@@ -264,14 +264,17 @@ namespace ArcFuels
         private void chkNexus_CheckedChanged(object sender, EventArgs e)
         {
             FVSOptions.bNexus = chkNexus.Checked;
-            // This is not guarded by bUserMode, so a saved bNexus of true opens the dialog while
+            // The dialog is guarded by bUserMode, so a saved bNexus of true does not open it while
             // SetupForm is loading values.
             if (chkNexus.Checked)
             {
                 chkSpreadsheet.Checked = false;
-                NexusPrepWin f = new NexusPrepWin();
-                f.SetupForm();
-                f.ShowDialog();
+                if (UIMode.bUserMode)
+                {
+                    NexusPrepWin f = new NexusPrepWin();
+                    f.SetupForm();
+                    f.ShowDialog();
+                }
             }
         }
 

@@ -60,7 +60,9 @@ namespace ArcFuels
                 case FVSOptions.ClickAction.CellData:
                     ShowStandDataWin();
                     break;
-                // Any other mode, including None, processes the stand as Single.
+                case FVSOptions.ClickAction.None:
+                    break;
+                // Any other mode processes the stand as Single.
                 default:
                     FVSStandAgent singleAgent = new FVSStandAgent();
                     singleAgent.ProcessCurrentStand();

@@ -68,6 +68,11 @@ namespace ArcFuels.Tests
             Host host = AnalysisTests.StandProject(mDir, out clickS1);
             AFProject.SVSPath = AFProject.NexusPath = Viewer;
             AFProject.NexusFolder = Directory.CreateDirectory(mDir + "nexus").FullName + "/";
+            // with no click action a click on the stand runs nothing
+            FVSOptions.StandClickMode = FVSOptions.ClickAction.None;
+            Assert.Equal(new[] { "No Action selected; clicking on map will have no effect." }, clickS1());
+            Assert.False(File.Exists(AFProject.OutputFolder + "S1.key"));
+            FVSOptions.StandClickMode = FVSOptions.ClickAction.Single;
             Assert.Empty(HostTests.Click(host, "StandFVSBtn", f =>
             {
                 Ctl<CheckBox>(f, "chkNexus").Checked = true;

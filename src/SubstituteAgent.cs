@@ -24,15 +24,15 @@ namespace ArcFuels
                         max = float.Parse(FVSOptions.SubMax), stp = float.Parse(FVSOptions.SubStep);
                     // The step count is truncated: min 0, max 10, step 3 gives 3, while the loop
                     // runs for 0, 3, 6 and 9.
-                    int nSteps = (int)((max - min) / stp);
+                    int nSteps = (int)((max - min) / stp + 0.001f);
 
                     // setup progress meter
                     mProgressMeter = new ProgressMeter();
                     mProgressMeter.Initialize("Analyze Treatments", nSteps + 3);
-                    // The loop variable is a float stepped by repeated addition, so rounding can
-                    // add or drop the final value at max.
-                    for (float val = min; val <= max; val = val + stp)
+                    // The values are counted as whole steps, so the float step cannot drift past max.
+                    for (int i = 0; i <= nSteps; i++)
                     {
+                        float val = min + i * stp;
                         // Each pass puts the current value into AnalysisValue as a string before
                         // the key file is written from it.
                         FVSOptions.AnalysisValue = val.ToString();

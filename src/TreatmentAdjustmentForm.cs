@@ -74,11 +74,12 @@ namespace ArcFuels {
       pnlTreatment1Shape.Left = pnlTreatment1DB.Left;
 
       // This fires ChangeTreatmentStatus when the value changes, and that copies
-      // optShapefile.Checked into LCPOptions.bTreatShape. The next two lines read bTreatShape, so
-      // keep this order in mind when reordering them.
+      // optShapefile.Checked into LCPOptions.bTreatShape. The saved bTreatShape is read first, so
+      // the next two lines use the saved choice.
+      bool savedTreatShape = LCPOptions.bTreatShape;
       chkTreat.Checked = LCPOptions.bTreatRasters;
-      optDB.Checked = !(LCPOptions.bTreatShape);
-      optShapefile.Checked = LCPOptions.bTreatShape;
+      optDB.Checked = !savedTreatShape;
+      optShapefile.Checked = savedTreatShape;
 
       txtTreatDB.Text = LCPOptions.TreatmentDBForRasters;
       cboShapefile.SelectedItem = LCPOptions.TreatmentShapefile;

@@ -104,7 +104,7 @@ namespace ArcFuels
 
             IWorkspaceName shapefileWorkspaceName = new WorkspaceNameClass();
             shapefileWorkspaceName.PathName = sFolder;
-            shapefileWorkspaceName.WorkspaceFactoryProgID = "esriCore.shapefileworkspacefactory.1";
+            shapefileWorkspaceName.WorkspaceFactoryProgID = "esriDataSourcesFile.ShapefileWorkspaceFactory";
 
             toDatasetName.WorkspaceName = shapefileWorkspaceName;
             toFeatureClassName.FeatureType = esriFeatureType.esriFTSimple;

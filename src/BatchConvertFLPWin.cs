@@ -114,6 +114,7 @@ namespace ArcFuels
     private void txtSourceFolder_TextChanged(object sender, EventArgs e)
     {
       this.lstFiles.Items.Clear();
+      if (txtSourceFolder.Text.Trim() == "") return;
 
       DirectoryInfo di = new DirectoryInfo(txtSourceFolder.Text);
       if (di.Exists)
@@ -201,10 +202,12 @@ namespace ArcFuels
     {
       // Later code builds paths by plain concatenation (folder + file name), so both folders must
       // end with a backslash.
+      txtSourceFolder.TextChanged -= txtSourceFolder_TextChanged;
       if (!txtSourceFolder.Text.EndsWith(@"\"))
       {
         txtSourceFolder.Text += @"\";
       }
+      txtSourceFolder.TextChanged += txtSourceFolder_TextChanged;
       if (!txtTargetFolder.Text.EndsWith(@"\"))
       {
         txtTargetFolder.Text += @"\";
@@ -407,8 +410,15 @@ namespace ArcFuels
           if (optGdb.Checked)
           {
             //geodatabase option
-            ConvertToGeodatabase(filename, mBaseNames[i]);
-            nSuccess++;
+            if (ConvertToGeodatabase(filename, mBaseNames[i]))
+            {
+              nSuccess++;
+            }
+            else
+            {
+              badNames += filename + " could not be converted\n";
+              nFailures++;
+            }
           }
           else
           {
@@ -420,8 +430,15 @@ namespace ArcFuels
             }
             else
             {
-              ConvertToSeparateItems(filename, mBaseNames[i]);
-              nSuccess++;
+              if (ConvertToSeparateItems(filename, mBaseNames[i]))
+              {
+                nSuccess++;
+              }
+              else
+              {
+                badNames += filename + " could not be converted\n";
+                nFailures++;
+              }
             }
           }
         }
@@ -673,9 +690,9 @@ namespace ArcFuels
 
     /// <summary>
     /// Writes the FLP shapefile and rasters directly into the target folder. The temporary folder
-    /// is cleared only after layers are added to the map.
+    /// is cleared only after layers are added to the map. Tells whether the conversion succeeded.
     /// </summary>
-    private void ConvertToSeparateItems(string inFilename, string sBaseName)
+    private bool ConvertToSeparateItems(string inFilename, string sBaseName)
     {
       string sOutputName1 = sBaseName + "_FLP";
       string sOutputName2 = sBaseName + "_BP";
@@ -755,7 +772,9 @@ namespace ArcFuels
         }
 
         Utils.ClearTempFolder();
+        return true;
       }
+      return false;
     }
 
     private void btnClose_Click(object sender, EventArgs e)

@@ -119,7 +119,7 @@ namespace ArcFuels.Tests
             Host host = Start();
             List<string> said = HostTests.Click(host, "BatchConvertFLPBtn", f =>
             {
-                Ctl<TextBox>(f, "txtSourceFolder").Text = W(mDir + "src/");
+                Ctl<TextBox>(f, "txtSourceFolder").Text = W(mDir + "src");
                 CheckedListBox files = Ctl<CheckedListBox>(f, "lstFiles");
                 for (int i = 0; i < files.Items.Count; i++) files.SetItemChecked(i, true);
                 Ctl<TextBox>(f, "txtTargetFolder").Text = mDir;

@@ -70,6 +70,7 @@ namespace ArcFuels
         /// </summary>
         private static List<string> GetAsciiFiles(string sFolder)
         {
+            if (sFolder.Trim() == "") return null;
             DirectoryInfo di = new DirectoryInfo(sFolder);
             if (di.Exists)
             {

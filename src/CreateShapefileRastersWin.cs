@@ -54,6 +54,10 @@ namespace ArcFuels
                 // mSpatialRefs.
                 this.cboSpatialRef.SelectedItem = LCPOptions.SpatialRef.Name;
             }
+            chkIntCC.Checked = RasterOptions.bCCInteger;
+            chkIntCH.Checked = RasterOptions.bCHInteger;
+            chkIntCBH.Checked = RasterOptions.bCBHInteger;
+            chkIntCBD.Checked = RasterOptions.bCBDInteger;
 
             UIMode.EndDisplayMode();
         }
@@ -126,7 +130,7 @@ namespace ArcFuels
         private void btnOK_Click(System.Object sender, System.EventArgs e)
         {
             // add "\" if needed
-            if (!txtFolder.Text.EndsWith(@"\"))
+            if (txtFolder.Text != "" && !txtFolder.Text.EndsWith(@"\"))
             {
                 // Appended before validation so the conflict checks and the agent see a folder
                 // ending in a separator. Setting Text also updates RasterOptions.RastersFolder.
@@ -143,6 +147,10 @@ namespace ArcFuels
 
                 // close form
                 this.Close();
+            }
+            else
+            {
+                this.DialogResult = DialogResult.None;
             }
         }
 

@@ -197,7 +197,7 @@ namespace ArcFuels
             workspaceName.PathName = sFolder; 
             // This ProgID selects the shapefile workspace factory, so the output lands as a
             // shapefile in sFolder.
-            workspaceName.WorkspaceFactoryProgID = "esriCore.shapefileworkspacefactory.1"; 
+            workspaceName.WorkspaceFactoryProgID = "esriDataSourcesFile.ShapefileWorkspaceFactory"; 
             nameOut.WorkspaceName = workspaceName; 
             fcNameOut.FeatureType = esriFeatureType.esriFTSimple; 
             // esriGeometryAny leaves the output geometry type to follow the input. For XY events

@@ -351,7 +351,7 @@ namespace ArcFuels
 						// let go of the dataset before it is deleted.
 						Application.DoEvents();
 						IDataset rasDS = (IDataset)Utils.OpenRasterDataset(mRasterFolder, txtBaseName.Text + "_" + i);
-						if ((object)rasDS != null) { rasDS.Delete(); }
+						if (rasDS != null) { rasDS.Delete(); }
 					}
 					catch { }
 					try
@@ -371,7 +371,7 @@ namespace ArcFuels
 				{
 					Application.DoEvents();
 					IDataset rasDS = (IDataset)Utils.OpenRasterDataset(mRasterFolder, bpName);
-					if ((object)rasDS != null) { rasDS.Delete(); }
+					if (rasDS != null) { rasDS.Delete(); }
 				}
 				catch { }
 				try
@@ -388,7 +388,7 @@ namespace ArcFuels
 				{
 					Application.DoEvents();
 					IDataset rasDS = (IDataset)Utils.OpenRasterDataset(mRasterFolder, cflName);
-					if ((object)rasDS != null) { rasDS.Delete(); }
+					if (rasDS != null) { rasDS.Delete(); }
 				}
 				catch { }
 				try
@@ -411,7 +411,7 @@ namespace ArcFuels
 				// The shapefile name used here is the base name plus "_FLP", not the temporary
 				// name made in ConvertToGeodatabase.
 				IFeatureDataset shpDS = (IFeatureDataset)Utils.OpenShapefileDataset(mShapefileFolder, txtBaseName.Text + "_FLP");
-				if ((object)shpDS != null) { shpDS.Delete(); }
+				if (shpDS != null) { shpDS.Delete(); }
 			}
 			catch { }
 			try

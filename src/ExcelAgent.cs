@@ -456,9 +456,8 @@ namespace ArcFuels
             {
                 //create a chart
                 Excel.ChartObjects charts = (Excel.ChartObjects)ws.ChartObjects(Missing.Value);
-                // Size 275 by 185 matches CHART_Width and CHART_Height; the position is temporary
-                // until ArrangeCharts places it.
-                Excel.ChartObject oGraph = charts.Add(15, 15, 275, 185);
+                // The position is temporary until ArrangeCharts places it.
+                Excel.ChartObject oGraph = charts.Add(15, 15, CHART_Width, CHART_Height);
                 Excel.SeriesCollection sc = (Excel.SeriesCollection)oGraph.Chart.SeriesCollection(Missing.Value);
                 Excel.Series vAA = sc.NewSeries();
 

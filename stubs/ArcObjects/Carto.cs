@@ -116,7 +116,7 @@ namespace ESRI.ArcGIS.Carto
         public IFeatureClass FeatureClass { get; set; }
         public IFeatureClass DisplayFeatureClass { get { return FeatureClass; } }
         public ISpatialReference SpatialReference { get { return ((IGeoDataset)FeatureClass).SpatialReference; } }
-        // the join the layer was given (null: none); memory relationship classes come with the [jet] issue
+        // the join the layer was given (null: none); memory relationship classes are in Joins.cs
         public void DisplayRelationshipClass(IRelationshipClass relClass, esriJoinType JoinType) { RelationshipClass = relClass; }
         public IRelationshipClass RelationshipClass { get; private set; }
 

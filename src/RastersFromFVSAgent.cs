@@ -38,30 +38,30 @@ namespace ArcFuels
             // make the remaining rasters
             if (bSuccess)
             {
-                bSuccess = SetParameters(AFProject.CCField);
-                bSuccess = bSuccess && MakeRaster(RasterOptions.CCRasterName, 
+                bSuccess = SetParameters(AFProject.CCField) &&
+                    MakeRaster(RasterOptions.CCRasterName, 
                     RasterOptions.bCCInteger);
             }
 
             if (bSuccess)
             {
-                bSuccess = SetParameters(AFProject.CHField);
-                bSuccess = bSuccess && MakeRaster(RasterOptions.CHRasterName, 
+                bSuccess = SetParameters(AFProject.CHField) &&
+                    MakeRaster(RasterOptions.CHRasterName, 
                     RasterOptions.bCHInteger);
                 
             }
 
             if (bSuccess)
             {
-                bSuccess = SetParameters(AFProject.CBHField);
-                bSuccess = bSuccess && MakeRaster(RasterOptions.CBHRasterName, 
+                bSuccess = SetParameters(AFProject.CBHField) &&
+                    MakeRaster(RasterOptions.CBHRasterName, 
                     RasterOptions.bCBHInteger);
             }
             
             if (bSuccess)
             {
-                bSuccess = SetParameters(AFProject.CBDField);
-                bSuccess = bSuccess && MakeRaster(RasterOptions.CBDRasterName, 
+                bSuccess = SetParameters(AFProject.CBDField) &&
+                    MakeRaster(RasterOptions.CBDRasterName, 
                     RasterOptions.bCBDInteger);
             }
 

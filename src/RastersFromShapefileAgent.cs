@@ -30,29 +30,29 @@ namespace ArcFuels
             if (bOK)
             {
                 // A failed stand setup in SetParameters skips MakeRaster.
-                bOK = SetParameters(LCPOptions.CCIndex);
-                bOK = bOK && MakeRaster(RasterOptions.CCRasterName, RasterOptions.bCCInteger);
+                bOK = SetParameters(LCPOptions.CCIndex) &&
+                    MakeRaster(RasterOptions.CCRasterName, RasterOptions.bCCInteger);
             }
 
             // Canopy Height raster.
             if (bOK)
             {
-                bOK = SetParameters(LCPOptions.CHIndex);
-                bOK = bOK && MakeRaster(RasterOptions.CHRasterName, RasterOptions.bCHInteger);
+                bOK = SetParameters(LCPOptions.CHIndex) &&
+                    MakeRaster(RasterOptions.CHRasterName, RasterOptions.bCHInteger);
             }
 
             // Crown Base Height raster.
             if (bOK)
             {
-                bOK = SetParameters(LCPOptions.CBHIndex);
-                bOK = bOK && MakeRaster(RasterOptions.CBHRasterName, RasterOptions.bCBHInteger);
+                bOK = SetParameters(LCPOptions.CBHIndex) &&
+                    MakeRaster(RasterOptions.CBHRasterName, RasterOptions.bCBHInteger);
             }
 
             // Crown Bulk Density raster.
             if (bOK)
             {
-                bOK = SetParameters(LCPOptions.CBDIndex);
-                bOK = bOK && MakeRaster(RasterOptions.CBDRasterName, RasterOptions.bCBDInteger);
+                bOK = SetParameters(LCPOptions.CBDIndex) &&
+                    MakeRaster(RasterOptions.CBDRasterName, RasterOptions.bCBDInteger);
             }
 
             mProgressMeter.Close();

@@ -66,14 +66,15 @@ namespace ArcFuels
 
         /// <summary>
         /// Returns file names only, sorted, from both .asc and .txt files. When the folder does not
-        /// exist it shows a message and returns null, and the caller then leaves the list empty.
+        /// exist it returns null, and the caller then leaves the list empty; a message says so
+        /// unless the path is still being typed into the box.
         /// </summary>
-        private static List<string> GetAsciiFiles(string sFolder)
+        private List<string> GetAsciiFiles(string sFolder)
         {
             if (sFolder.Trim() == "") return null;
-            DirectoryInfo di = new DirectoryInfo(sFolder);
-            if (di.Exists)
+            if (Directory.Exists(sFolder))
             {
+                DirectoryInfo di = new DirectoryInfo(sFolder);
                 List<string> fileList = new List<string>();
                 foreach (FileInfo fi in di.GetFiles("*?.asc"))
                 {
@@ -88,7 +89,7 @@ namespace ArcFuels
             }
             else
             {
-                MessageBox.Show("Source Folder not found:\n" + sFolder);
+                if (!txtSourceFolder.Focused) MessageBox.Show("Source Folder not found:\n" + sFolder);
                 return null;
             }
         }

@@ -109,22 +109,22 @@ namespace ArcFuels
     }
 
     /// <summary>
-    /// The file list is rebuilt on every edit, so any checks made earlier are lost.
+    /// The file list is rebuilt on every edit, so any checks made earlier are lost. A missing
+    /// folder is reported unless the path is still being typed into the box.
     /// </summary>
     private void txtSourceFolder_TextChanged(object sender, EventArgs e)
     {
       this.lstFiles.Items.Clear();
       if (txtSourceFolder.Text.Trim() == "") return;
 
-      DirectoryInfo di = new DirectoryInfo(txtSourceFolder.Text);
-      if (di.Exists)
+      if (Directory.Exists(txtSourceFolder.Text))
       {
-        foreach (FileInfo fi in di.GetFiles("*.txt"))
+        foreach (FileInfo fi in new DirectoryInfo(txtSourceFolder.Text).GetFiles("*.txt"))
         {
           this.lstFiles.Items.Add(fi.Name);
         }
       }
-      else
+      else if (!txtSourceFolder.Focused)
       {
         MessageBox.Show("Folder not found:\n" + this.txtSourceFolder.Text);
       }

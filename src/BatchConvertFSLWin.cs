@@ -81,23 +81,21 @@ namespace ArcFuels
         }
 
         /// <summary>
-        /// Rebuilds the file list on every keystroke, so a partly typed path shows the not-found
-        /// message. Any check marks are lost when the list reloads.
+        /// Rebuilds the file list on every keystroke; a missing folder is reported unless the path
+        /// is still being typed into the box. Any check marks are lost when the list reloads.
         /// </summary>
         private void txtSourceFolder_TextChanged(object sender, EventArgs e)
         {
             lstFiles.Items.Clear();
             if (txtSourceFolder.Text.Trim() == "") return;
-            DirectoryInfo folder = new DirectoryInfo(txtSourceFolder.Text);
-
-            if (folder.Exists)
+            if (Directory.Exists(txtSourceFolder.Text))
             {
-                foreach (FileInfo fi in folder.GetFiles("*.txt"))
+                foreach (FileInfo fi in new DirectoryInfo(txtSourceFolder.Text).GetFiles("*.txt"))
                 {
                     lstFiles.Items.Add(fi.Name);
                 }
             }
-            else
+            else if (!txtSourceFolder.Focused)
             {
                 MessageBox.Show("Folder not found:\n" + txtSourceFolder.Text);
             }

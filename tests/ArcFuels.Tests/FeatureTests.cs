@@ -119,7 +119,11 @@ namespace ArcFuels.Tests
             Host host = Start();
             List<string> said = HostTests.Click(host, "BatchConvertFLPBtn", f =>
             {
-                Ctl<TextBox>(f, "txtSourceFolder").Text = W(mDir + "src");
+                // typed into the box: a partly typed folder says nothing
+                TextBox source = Ctl<TextBox>(f, "txtSourceFolder");
+                source.Focus();
+                source.Text = W(mDir + "sr");
+                source.Text = W(mDir + "src");
                 CheckedListBox files = Ctl<CheckedListBox>(f, "lstFiles");
                 for (int i = 0; i < files.Items.Count; i++) files.SetItemChecked(i, true);
                 Ctl<TextBox>(f, "txtTargetFolder").Text = mDir;
@@ -131,6 +135,7 @@ namespace ArcFuels.Tests
                 Modal.Click(f, "OK");
             });
             Assert.Contains("Successfully converted 2 files", said);
+            Assert.DoesNotContain(said, m => m.StartsWith("Folder not found"));
             Assert.Equal(new[] { 10.0 }, Values(mDir, "feet_FLP", "CFL_ft"));
             // CFL_m: 0.5*0.25 + 0.25*1.25 + 0.25*9.75 and 1*0.25
             Assert.Equal(new[] { 2.875, 0.25 }, Values(mDir, "metric_FLP", "CFL_m"));
@@ -174,7 +179,10 @@ namespace ArcFuels.Tests
             Host host = Start();
             List<string> said = HostTests.Click(host, "BatchConvertSizeBtn", f =>
             {
-                Ctl<TextBox>(f, "txtSourceFolder").Text = W(mDir + "src");
+                TextBox source = Ctl<TextBox>(f, "txtSourceFolder");
+                source.Focus();
+                source.Text = W(mDir + "sr");
+                source.Text = W(mDir + "src");
                 CheckedListBox files = Ctl<CheckedListBox>(f, "lstFiles");
                 for (int i = 0; i < files.Items.Count; i++) files.SetItemChecked(i, true);
                 Ctl<RadioButton>(f, "optGdb").Checked = true;
@@ -182,6 +190,7 @@ namespace ArcFuels.Tests
                 f.Close();
             });
             Assert.Contains("Successfully converted 2 files", said);
+            Assert.DoesNotContain(said, m => m.StartsWith("Folder not found"));
             Assert.Equal(new[] { 7.0, 9 }, Values(mDir + "out/results.gdb", "cs2", "FireSize"));
             Assert.Equal(new[] { 42.5 }, Values(mDir + "out/results.gdb", "raw", "FireSize"));
             Assert.Equal(new[] { "cs2", "raw" }, Group("Conversion Results").OrderBy(n => n));

@@ -73,7 +73,11 @@ namespace ArcFuels.Tests
             string asked = null;
             List<string> seen = Modal.Run(() => AddIn.Call(new BatchConvertAsciiBtn(), "OnClick"), f =>
             {
-                Ctl<TextBox>(f, "txtSourceFolder").Text = mDir + "src";
+                // typed into the box: a partly typed folder says nothing
+                TextBox source = Ctl<TextBox>(f, "txtSourceFolder");
+                source.Focus();
+                source.Text = mDir + "sr";
+                source.Text = mDir + "src";
                 ListBox files = Ctl<ListBox>(f, "lstFiles");
                 foreach (object file in files.Items.Cast<object>().ToList()) { files.SelectedItem = file; Ctl<System.Windows.Forms.Button>(f, "btnSelect").PerformClick(); }
                 Ctl<ComboBox>(f, "cboSpatialRef").SelectedItem = "NAD_1983_UTM_Zone_11N";
@@ -88,6 +92,7 @@ namespace ArcFuels.Tests
             });
             Assert.Equal("Name too long", asked);
             Assert.Contains("Successfully converted 2 files", seen);
+            Assert.DoesNotContain(seen, m => m.StartsWith("Source Folder not found"));
             Assert.Equal(new[] { "1 2 3", "4 -9999 6" }, File.ReadAllLines(mDir + "out/fuel/fuel.asc").Skip(6));
             Assert.Equal(new[] { "10 20 30", "40 50 60" }, File.ReadAllLines(mDir + "out/canopy/canopy.asc").Skip(6));
             Assert.Equal(Utm11, File.ReadAllText(mDir + "out/fuel/prj.adf"));

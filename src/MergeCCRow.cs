@@ -79,10 +79,10 @@ namespace ArcFuels
                     {
                         mInputCells[i] = mNoData;
                     }
-                    else if (float.TryParse(input.ToString(), out ccPer))
+                    else if (float.TryParse(input.ToString(), out ccPer) && ccPer != mNoDataIn)
                     {
-                        // Otherwise values are copied as percent without any multiplier, and zero
-                        // is kept as a real value.
+                        // Otherwise values other than the layer's nodata are copied as percent
+                        // without any multiplier, and zero is kept as a real value.
                         mInputCells[i] = ccPer;
                     }
                     else

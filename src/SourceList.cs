@@ -226,8 +226,8 @@ namespace ArcFuels
         }
 
         /// <summary>
-        /// Widens the running extent to cover this raster's first band. A raster whose cell size
-        /// differs from the first one is ignored.
+        /// Widens the running extent to cover this raster's first band. A raster whose cell size,
+        /// rounded the same way, differs from the first one is ignored.
         /// </summary>
         internal void IncludeExtent(IRaster ras)
         {
@@ -252,7 +252,7 @@ namespace ArcFuels
                 mNorth = env.UpperLeft.Y;
                 mSouth = env.LowerLeft.Y;
             }
-            else if (mCellSize != env.Width / rp.Width)
+            else if (mCellSize != (int)(Math.Round(env.Width / rp.Width)))
             {    // raster skipped b/c it has a different cell size
                            return;
             }

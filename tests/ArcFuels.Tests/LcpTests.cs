@@ -238,7 +238,12 @@ namespace ArcFuels.Tests
         [Fact]
         public void MergedSourcesFillEachOtherInOrderInTheUnitsPickedForEach()
         {
-            Host host = Start(mDir, Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"),
+            foreach (string[] g in new[] { new[] { "narrow", "1", "7\n7" }, new[] { "wide", "3", "8 8 8\n8 8 8" } })
+            {
+                File.WriteAllText(mDir + g[0] + ".asc", "ncols " + g[1] + "\nnrows 2\nxllcorner 500000\nyllcorner 5000000\ncellsize 30.004\nNODATA_value -9999\n" + g[2] + "\n");
+                File.WriteAllText(mDir + g[0] + ".prj", Utm11);
+            }
+            Host host = Start(mDir, mDir + "narrow.asc", mDir + "wide.asc", Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"),
                 Asc(mDir, "elevM", "1200 -9999 1200\n-9999 1200 1200"), Asc(mDir, "elevFt", "2500 2500 2500\n2500 2500 2500"),
                 Asc(mDir, "heightM", "12.5 10 15\n20 25 30"), Asc(mDir, "densityKg", "0.11 0.1 0.15\n0.2 0.25 0.3"));
             string lcp = mDir + "\\merged.lcp";
@@ -283,6 +288,19 @@ namespace ArcFuels.Tests
             Assert.Equal(Values("12.5 10 15\n20 25 30"), Grid(rasters, "CH"));
             Assert.Equal(Values("1 2 3\n4 5 6"), Grid(rasters, "CBH"));
             Assert.Equal(Values("0.11 0.1 0.15\n0.2 0.25 0.3"), Grid(rasters, "CBD"));
+
+            // two fuel sources whose cells are a little over 30 m: the second widens the fuel extent too
+            LCPOptions.FMSources.Clear();
+            string lcp2 = mDir + "\\fuels.lcp";
+            said = HostTests.Click(host, "BuildLCPMergeBtn", f =>
+            {
+                Ctl<ComboBox>(f, "cboLayer").SelectedIndex = 3;
+                foreach (string g in new[] { "narrow", "wide" }) { Ctl<ComboBox>(f, "cboSource").SelectedItem = g; Modal.Click(f, "Add"); }
+                Output(f, lcp2, "Build LCP");
+                f.Close();
+            });
+            Assert.StartsWith("Success writing to file " + lcp2, said.Single());
+            Assert.Equal(new short[] { 7, 8, 8, 7, 8, 8 }, LcpCells(File.ReadAllBytes(lcp2)).Select(c => c[3]));
         }
 
         [Fact]

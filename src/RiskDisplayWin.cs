@@ -308,8 +308,9 @@ namespace ArcFuels
             {
                 mClassRenderer = new RasterClassifyColorRampRenderer();
                 IRasterRenderer rasterRenderer = (IRasterRenderer)mClassRenderer;
-                // Two classes: class 0 (green, "Low") is bounded by the typed break and class 1 is
-                // red ("High"). Text that does not parse gives a break of 0.
+                // Two classes: class 0 (green, "Low") is bounded by the typed break and class 1
+                // (red, "High") holds every value above it. Text that does not parse gives a break
+                // of 0.
                 mClassRenderer.ClassCount = 2;
                 rasterRenderer.Update();
 
@@ -329,7 +330,7 @@ namespace ArcFuels
 
                 fill.Color = GetRGBColor(245, 0, 0);
                 mClassRenderer.set_Symbol(1, (ISymbol)fill);
-                mClassRenderer.set_Break(1, 0);
+                mClassRenderer.set_Break(1, double.MaxValue);
                 mClassRenderer.set_Label(1, "High");
 
                 // The raster is attached after the classes are set up, then Update runs again

@@ -217,7 +217,7 @@ namespace ArcFuels.Tests
             Assert.Equal(new[] { "CFL_ft" }, Group("Risk Results"));
             Assert.Equal(255, ((ESRI.ArcGIS.Display.AlgorithmicColorRamp)((RasterStretchColorRampRenderer)ramp).ColorRamp).Colors.Length);
             RasterClassifyColorRampRenderer classes = (RasterClassifyColorRampRenderer)((RasterLayerClass)Utils.GetLayerByName("CFL_ft")).Renderer;
-            Assert.Equal(new[] { 5.0, 0 }, new[] { classes.Breaks[0], classes.Breaks[1] });
+            Assert.Equal(new[] { 5.0, double.MaxValue }, new[] { classes.Breaks[0], classes.Breaks[1] });
             Assert.Equal("High", classes.Labels[1]);
             Assert.Equal(new[] { 245, 0 }, new[] { 0, 1 }.Select(k => ((ESRI.ArcGIS.Display.RgbColor)((ESRI.ArcGIS.Display.SimpleFillSymbol)classes.Symbols[k]).Color).Green));
         }

@@ -192,6 +192,7 @@ namespace ArcFuels
             if (optGdb.Checked)
             {
                 msg += Utils.MissingDataMsg(txtWorkFolder.Text, "Work folder");
+                msg += Utils.GeodatabaseConflictMsg(txtTargetFolder.Text);
             }
             if (msg == "")
             {

@@ -121,6 +121,12 @@ namespace ArcFuels
             if (optGdb.Checked)
             {
                 EnsureValidTargets();
+                string sMsg = Utils.GeodatabaseConflictMsg(txtTargetFolder.Text);
+                if (sMsg != "")
+                {
+                    MessageBox.Show("Unable to calculate weighted NVC:\n" + sMsg);
+                    return;
+                }
             }
             else
             {
@@ -172,7 +178,7 @@ namespace ArcFuels
             Utils.EnsureFolderExists(mRasterFolder);
 
             // The geodatabase is only created when the conflict check returns an empty message;
-            // otherwise nothing is created and the move later targets whatever path was given.
+            // otherwise nothing is created and btnCalculate_Click stops with that message.
             if (Utils.GeodatabaseConflictMsg(txtTargetFolder.Text) == "")
             {
                 EnsureGeodatabaseExists(txtTargetFolder.Text);

@@ -105,10 +105,15 @@ namespace ArcFuels.Tests
                 Responses(f, -1, -1, -1, -1, -1, -1);
                 Ctl<RadioButton>(f, "optGdb").Checked = true;
                 Ctl<TextBox>(f, "txtNVCName").Text = "nvcpoly";
+                Ctl<TextBox>(f, "txtTargetFolder").Text = Directory.CreateDirectory(mDir + "plain").FullName;
+                Press(f, "btnCalculate");
+                Ctl<TextBox>(f, "txtTargetFolder").Text = AFProject.OutputFolder + "results.gdb";
                 Press(f, "btnCalculate");
             });
             Assert.StartsWith("Unable to calculate net value change:\nFLP layer is missing\nHVRA layer is missing\n", said[0]);
-            Assert.Single(said);
+            // a folder that is not a geodatabase is refused
+            Assert.Equal("Unable to calculate net value change:\n" + mDir + "plain is a folder, not a valid geodatabase. Please enter another name.\n", said[1]);
+            Assert.Equal(2, said.Count);
             // A: (0.1*0.1 + 0.2*0.2 + 0.3*0.3 + 0.5*0.2 + 0.8*0.1 + 1*0.1) * 0.5, B: 0.1 * 0.25, C: 1 * 0.75;
             // the third column has no FLP point and the last cell is no HVRA
             Assert.Equal(new[] { -0.21, -0.025, 0, -0.75, 0, 0 }, Cells(mDir + "out/nvc/nvc.asc"));
@@ -131,6 +136,10 @@ namespace ArcFuels.Tests
                 Ctl<TextBox>(f, "txtWNVCname").Text = "wnvc";
                 Press(f, "btnCalculate");
                 Ctl<RadioButton>(f, "optGdb").Checked = true;
+                // a folder that is not a geodatabase is refused before anything is calculated
+                Ctl<TextBox>(f, "txtTargetFolder").Text = Directory.CreateDirectory(mDir + "plain").FullName;
+                Press(f, "btnCalculate");
+                Ctl<TextBox>(f, "txtTargetFolder").Text = AFProject.OutputFolder + "results.gdb";
                 Press(f, "btnCalculate");
             }, f =>
             {
@@ -150,7 +159,9 @@ namespace ArcFuels.Tests
                 Press(f, "btnAdd");
                 Press(f, "btnClose");
             });
-            Assert.Equal("Unable to add HVRA:\nHVRA name is missing\nHVRA layer is missing\nGrid layer is missing\n", said.Single());
+            Assert.Equal(new[] { "Unable to add HVRA:\nHVRA name is missing\nHVRA layer is missing\nGrid layer is missing\n",
+                "Unable to calculate weighted NVC:\n" + mDir + "plain is a folder, not a valid geodatabase. Please enter another name.\n" }, said);
+            Assert.Empty(Directory.GetFileSystemEntries(mDir + "plain"));
             // 2 x the raster HVRA's NVC (as in the test above) + 1 x the polygons' (A -0.5, C -0.75)
             double[] wnvc = { -0.92, -0.05, 0, -2.25, 0, 0 };
             Assert.Equal(wnvc, Cells(mDir + "out/wnvc/wnvc.asc"));

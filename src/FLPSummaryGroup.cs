@@ -19,6 +19,7 @@ namespace ArcFuels
         int mCFLCount;  //total plot lists with a burn value >0
 
         int[] mCndCount;
+        int[] mSetCndCount;  //plot lists with a burn value >0, per burn-value set
         float[] sumPBurn;
         float[] sumCndPFL;
         float[] sumExpPFL;
@@ -42,6 +43,7 @@ namespace ArcFuels
         {
             mSetCount = bpsize;
             mCndCount = new int[prbsize];
+            mSetCndCount = new int[bpsize];
             sumPBurn = new float[bpsize];
             sumCndPFL = new float[prbsize];
             sumExpPFL = new float[prbsize];
@@ -68,6 +70,7 @@ namespace ArcFuels
             if (bpFloat > 0)
             {
                 mCFLCount++;
+                mSetCndCount[ibp]++;
             }
             mCFLrow = 0;
             sumPBurn[ibp] += bpFloat;
@@ -82,6 +85,7 @@ namespace ArcFuels
                     ibp--;
                     bpFloat = float.Parse(pFeature.get_Value(idxbp[ibp]).ToString());
                     sumPBurn[ibp] += bpFloat;
+                    if (bpFloat > 0) mSetCndCount[ibp]++;
                     fil = RiskOptions.TopFIL20Value;
                 }
                 if (bpFloat > 0)
@@ -118,6 +122,7 @@ namespace ArcFuels
             if (bpFloat > 0)
             {
                 mCFLCount++;
+                mSetCndCount[ibp]++;
             }
             mCFLrow = 0;
             sumPBurn[ibp] += bpFloat;
@@ -132,6 +137,7 @@ namespace ArcFuels
                     ibp--;
                     bpFloat = float.Parse(pFeature.get_Value(idxbp[ibp]).ToString());
                     sumPBurn[ibp] += bpFloat;
+                    if (bpFloat > 0) mSetCndCount[ibp]++;
                     fil = RiskOptions.TopFIL6Value;
                     stratum = 6;
                 }
@@ -174,12 +180,11 @@ namespace ArcFuels
         }
         internal float GetCFL(int idx)
         {
-            // This divides by the count for the PFL index, even though sumCFL is indexed by burn
-            // set, so callers must pass an index that is valid in both arrays.
-            if (mCndCount[idx] == 0) 
+            // Both the sum and the count are per burn-value set.
+            if (mSetCndCount[idx] == 0) 
                 return 0;
             else 
-                return sumCFL[idx] / mCndCount[idx];
+                return sumCFL[idx] / mSetCndCount[idx];
         }
         internal float MinimumCFL
         {

@@ -47,12 +47,12 @@ namespace ArcFuels.Tests
                 LCPOptions.CCSources, LCPOptions.CHSources, LCPOptions.CBHSources, LCPOptions.CBDSources };
         }
 
-        /// <summary>A grid of 30 m cells from (500000, 5000000) in UTM 11, rows north to south.</summary>
-        internal static string Asc(string dir, string name, string cells)
+        /// <summary>A grid of 30 m cells (or the given size) from (500000, 5000000) in UTM 11, rows north to south.</summary>
+        internal static string Asc(string dir, string name, string cells, string cellSize = "30")
         {
             string[] rows = cells.Split('\n');
             File.WriteAllText(dir + name + ".asc", "ncols " + rows[0].Split(' ').Length + "\nnrows " + rows.Length +
-                "\nxllcorner 500000\nyllcorner 5000000\ncellsize 30\nNODATA_value -9999\n" + cells + "\n");
+                "\nxllcorner 500000\nyllcorner 5000000\ncellsize " + cellSize + "\nNODATA_value -9999\n" + cells + "\n");
             File.WriteAllText(dir + name + ".prj", Utm11);
             return dir + name + ".asc";
         }
@@ -238,12 +238,7 @@ namespace ArcFuels.Tests
         [Fact]
         public void MergedSourcesFillEachOtherInOrderInTheUnitsPickedForEach()
         {
-            foreach (string[] g in new[] { new[] { "narrow", "1", "7\n7" }, new[] { "wide", "3", "8 8 8\n8 8 8" } })
-            {
-                File.WriteAllText(mDir + g[0] + ".asc", "ncols " + g[1] + "\nnrows 2\nxllcorner 500000\nyllcorner 5000000\ncellsize 30.004\nNODATA_value -9999\n" + g[2] + "\n");
-                File.WriteAllText(mDir + g[0] + ".prj", Utm11);
-            }
-            Host host = Start(mDir, mDir + "narrow.asc", mDir + "wide.asc", Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"),
+            Host host = Start(mDir, Asc(mDir, "narrow", "7\n7", "30.004"), Asc(mDir, "wide", "8 8 8\n8 8 8", "30.004"), Asc(mDir, "fuelA", "1 -9999 3\n-9999 5 6"), Asc(mDir, "fuelB", "9 9 9\n9 9 9"),
                 Asc(mDir, "elevM", "1200 -9999 1200\n-9999 1200 1200"), Asc(mDir, "elevFt", "2500 2500 2500\n2500 2500 2500"),
                 Asc(mDir, "heightM", "12.5 10 15\n20 25 30"), Asc(mDir, "densityKg", "0.11 0.1 0.15\n0.2 0.25 0.3"));
             string lcp = mDir + "\\merged.lcp";
